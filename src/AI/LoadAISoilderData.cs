@@ -1,0 +1,16 @@
+using UnityEngine;
+
+
+
+public class LoadAISoilderData 
+{
+	
+	void Start () 
+	{
+		
+	}
+
+	void Update () {
+	
+	}
+}

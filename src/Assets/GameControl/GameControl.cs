@@ -1,0 +1,162 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class GameControl  {
+
+  
+
+   public ArrayList GreenList = new ArrayList();
+   public ArrayList RedList = new ArrayList();
+   public ArrayList PurpleList = new ArrayList();
+   /// <summary>
+   /// 蓝色
+   /// </summary>
+   public ArrayList BlueList = new ArrayList();
+   public ArrayList GrayList = new ArrayList();
+
+
+
+
+   public Dictionary<string, int> SoiderNum = new Dictionary<string, int>(); 
+		private static GameControl gc=null;
+	public GameControl()
+	{ 
+		
+	}
+	public static GameControl inis()
+	{
+		if(gc==null)
+		{
+			gc=new GameControl();
+		}
+		return gc;
+	}
+
+
+/// <summary>
+/// 获取所有属于我的建筑
+/// </summary>
+    /// <returns></returns>
+   public ArrayList GetGreenList()
+   {
+
+       GreenList.Clear();
+       string str = "green";
+
+       foreach (GameObject temp in GetBuild(str))
+       {
+
+           BuildControl bc = temp.GetComponent<BuildControl>();
+           GreenList.Add(bc);
+          
+       }
+       return GreenList;
+   }
+   public ArrayList GetRedList()
+   {
+       RedList.Clear();
+       string str = "red";
+
+       foreach (GameObject temp in GetBuild(str))
+       {
+
+           BuildControl bc = temp.GetComponent<BuildControl>();
+           if(bc!=null)
+           {
+               RedList.Add(bc);
+           }
+          
+       }
+       return RedList;
+   }
+   public ArrayList GetPurpleList()
+   {
+       PurpleList.Clear();
+       string str = "purple";
+       foreach (GameObject temp in GetBuild(str))
+       {
+
+           BuildControl bc = temp.GetComponent<BuildControl>();
+           if (bc != null)
+           {
+               PurpleList.Add(bc);
+           }
+          
+
+       }
+       return PurpleList;
+   }
+   public ArrayList  GetBlueList()
+   {
+       BlueList.Clear();
+       string str = "blue";
+       foreach (GameObject temp in GetBuild(str))
+       {
+
+           BuildControl bc = temp.GetComponent<BuildControl>();
+              BlueList.Add(bc);
+
+       }
+       return BlueList;
+   }
+   public ArrayList GetGrayList()
+   {
+       GrayList.Clear();
+       string str = "gray";
+
+       foreach (GameObject temp in GetBuild(str))
+       {
+
+           BuildControl bc = temp.GetComponent<BuildControl>();
+           GrayList.Add(bc);
+
+       }
+       return GrayList;
+   }
+   //搜索功能
+   public GameObject[] GetBuild(string tag)
+   {
+       GameObject[] go = GameObject.FindGameObjectsWithTag(tag);
+
+       
+       return go;
+   }
+   public void GetSoiderNum()
+   {
+       GameSoiderNum.WUGUOSoiderNum = 0;
+       GameSoiderNum.PlayerSoiderNum = 0;
+       GameSoiderNum.WeiGuoSoiderNum = 0;
+       GameSoiderNum.WUGUOSoiderNum=getSoidernum(RedList);
+       GameSoiderNum.PlayerSoiderNum=getSoidernum(PurpleList);
+       GameSoiderNum.WeiGuoSoiderNum=getSoidernum(BlueList);
+       GameSoiderNum.ShuGuoSoiderNum=getSoidernum(GreenList);
+       GameSoiderNum.ZhongLiSoiderNum= getSoidernum(GrayList);
+   }
+   private int getSoidernum(ArrayList arr)
+   {
+       int num=0;
+       foreach (BuildControl  bc in arr)
+       {
+          
+           num=num+ bc.soilderNum;
+       }
+       return num;
+   }
+   public void InitBuldList()
+   {
+       RedList.Clear();
+       PurpleList.Clear();
+       BlueList.Clear();
+       GreenList.Clear();
+       GrayList.Clear();
+
+       GetGreenList();
+       GetRedList();
+       GetPurpleList();
+       GetBlueList();
+       GetGrayList();
+
+   }
+   
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class HaoHuaLiBao : MonoBehaviour {
+	public GameObject TiShiTool;
+	public GameObject CloseLiBao;
+	public MoneyManger moneyManger;
+	public GameObject Obj;
+
+	public void OnClick()
+	{
+		if(GamePid.gamePid==1)
+		{
+			ForAndroidScript._Instance.PlayerIndexCallback += new System.Action<int,bool>(_Instance_PlayerIndexCallback);
+			_Instance_PlayerIndexCallback(8,true);
+		}
+		else
+		{
+			ForAndroidScript._Instance.PlayerIndexCallback += new System.Action<int,bool>(_Instance_PlayerIndexCallback);
+			ForAndroidScript._Instance.DoBilling(true, true, 8);
+		}
+	}
+
+	void _Instance_PlayerIndexCallback (int arg1, bool arg2)
+	{
+		if(arg2 == true)
+		{
+			InputData();
+			CloseLiBao.SetActive(false);
+		}
+		else
+		{
+			CloseLiBao.SetActive(false);
+		}
+		ForAndroidScript._Instance.PlayerIndexCallback-= new System.Action<int,bool>(_Instance_PlayerIndexCallback);
+	}
+	public void InputData()
+	{
+		GameInfo.m_PlayerInfo.m_Gold += 5000;
+		GameInfo.m_PlayerInfo.m_Star += 15;
+		GameInfo.SavePlayerInfo ();
+		moneyManger.SetMoney ();
+	}
+
+
+}

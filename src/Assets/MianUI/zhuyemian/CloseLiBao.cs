@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CloseLiBao : MonoBehaviour {
+	public GameObject libao;
+	void OnClick(){
+		libao.SetActive(false);
+	}
+}

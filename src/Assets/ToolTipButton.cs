@@ -1,0 +1,67 @@
+using UnityEngine;
+
+
+public class ToolTipButton : MonoBehaviour {
+	
+	public PropInfo prop;
+	public void SetProp(PropInfo props)
+	{
+		prop = props;
+	}
+
+	//Money购买
+	public void OnButtionMoney()
+	{
+        if (PlayerMoneyData.SetReduce("Money", int.Parse(prop.Money)))
+        {
+            CloseThePurchase();
+        }
+        else
+        {
+        }
+	}
+
+	//Tokens购买
+	public void OnButtionTokens()
+	{
+        if (PlayerMoneyData.SetReduce("Tokens", int.Parse(prop.Tokens)))
+        {
+           
+            CloseThePurchase();
+        }
+        else
+        {
+       
+        }
+	}
+
+    //Integral购买
+    public void OnButtionIntegral()
+    {
+        if (PlayerMoneyData.SetReduce("Integral", int.Parse(prop.Integral)))
+        {      
+            CloseThePurchase();
+        }
+        else
+        {              
+        }
+    }
+
+    //Gold购买
+    public void OnButtionGold()
+    {
+        if (PlayerMoneyData.SetReduce("Gold", int.Parse(prop.Gold)))
+        {
+            CloseThePurchase();
+        }
+        else
+        {
+        }
+    }
+	//关闭面板
+	public void CloseThePurchase()
+	{
+		transform.parent.gameObject.SetActive(false);
+	}
+
+}
