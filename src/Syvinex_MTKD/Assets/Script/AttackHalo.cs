@@ -1,21 +1,21 @@
 using UnityEngine;
 using System;
 
-public class BuildShooter : MonoBehaviour
+public class AttackHalo : MonoBehaviour
 {
 
 	private float lastShootTime;
 	public float shootRange = 6.0f;
-	public bool isShootEnable = true;
+	public bool m_isShootEnable = true;
 	public float shootInterTime = 0.5f;
-	private int country;
+	public int country;
 	private BuildControl buildControl;
 	private float shootGaiLv = 12.5f;
 
 	// Use this for initialization
 	void Start ()
 	{
-		buildControl = gameObject.GetComponent<BuildControl> ();
+		buildControl = transform.parent.GetComponent<BuildControl> ();
 		country = buildControl.country;
 	}
 
@@ -26,7 +26,7 @@ public class BuildShooter : MonoBehaviour
 
 	public void shoot (GameObject target)
 	{
-		if (isShootEnable) {
+		if (m_isShootEnable) {
 			if (UnityEngine.Random.Range (1.0f, 100.0f) >= shootGaiLv) {
 				return;
 			}
@@ -34,17 +34,24 @@ public class BuildShooter : MonoBehaviour
 			Battle battle = bullet.GetComponent<Battle> ();
 			battle.send (target);
 			lastShootTime = Time.realtimeSinceStartup;
-			isShootEnable = false;
+			m_isShootEnable = false;
 		}
 	}
 
 	void Update ()
 	{
 		if (Time.realtimeSinceStartup - lastShootTime < shootInterTime) {
-			isShootEnable = false;
+			m_isShootEnable = false;
 		} else {
-			isShootEnable = true;
+			m_isShootEnable = true;
 		}
+	}
+
+	public void SetAttLvUp (int buildLvl)
+	{
+		System.Collections.Generic.List<float> jianTa = JianTaList.inst ().GetJianTaList (buildLvl);
+		shootInterTime = jianTa [1];
+		shootRange = jianTa [2];
 	}
 
 	public bool isInEllipse (Vector3 pos)

@@ -1,0 +1,42 @@
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class SaveGameTests
+	{
+		static string SaveFile { get { return GameInfo.m_Path + "PlayerInfo"; } }
+
+		[Fact]
+		public void J28_PlayerInfoRoundTripsThroughTheSave()
+		{
+			Game.Fresh();
+			GameInfo.m_PlayerInfo.m_Gold = 321;
+			GameInfo.m_PlayerInfo.m_Star = 7;
+			GameInfo.m_PlayerInfo.m_GuanKaInfo["1"] = new LevelScore { Starts = 3 };
+			GameInfo.SavePlayerInfo();
+
+			object back = Game.LoadedPlayerInfo();
+			Assert.Equal(321, Game.Field<int>(back, "m_Gold"));
+			Assert.Equal(7, Game.Field<int>(back, "m_Star"));
+			Assert.Equal(1, ((System.Collections.ICollection)Game.Field<object>(back, "m_GuanKaInfo")).Count);
+		}
+
+		[Fact]
+		public void ASaveHoldingATypeOutsideTheWhitelistIsRefusedAndReplaced()
+		{
+			Game.Fresh();
+			using (var m = new MemoryStream())
+			{
+				new BinaryFormatter().Serialize(m, new System.Collections.Hashtable { { "m_Gold", 999 } });
+				File.WriteAllBytes(SaveFile, m.ToArray());
+			}
+			Assert.Throws<System.Runtime.Serialization.SerializationException>(() => SerializableObject.GetSerializableObject(File.ReadAllBytes(SaveFile)));
+
+			object info = Game.LoadedPlayerInfo();
+			Assert.Equal(0, Game.Field<int>(info, "m_Gold"));
+			Assert.False(File.Exists(SaveFile));
+		}
+	}
+}
