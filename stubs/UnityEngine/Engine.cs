@@ -90,7 +90,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			Component c = AddNew(type);
-			if (activeInHierarchy) c.Wake();
+			if (activeInHierarchy && !PlayerLoop.loading) c.Wake();
 			return c;
 		}
 		Component AddNew(Type type)
@@ -155,6 +155,7 @@ namespace UnityEngine
 
 		internal void Enable()
 		{
+			if (PlayerLoop.loading) return;
 			foreach (var go in Tree().ToArray())
 				if (go.activeInHierarchy) foreach (var c in go.components.ToArray()) c.Wake();
 		}
@@ -369,6 +370,7 @@ namespace UnityEngine
 		internal static List<Coroutine> routines = new List<Coroutine>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static string pendingScene;
+		internal static bool loading;
 		internal static int frame;
 		/// <summary>Exceptions the scripts threw (logged and passed over, as Unity does).</summary>
 		public static readonly List<Exception> Exceptions = new List<Exception>();
@@ -403,7 +405,12 @@ namespace UnityEngine
 			routines.RemoveAll(r => r.owner.destroyed);
 			Application.loadedLevelName = name;
 			if (SceneBuilder == null) throw new InvalidOperationException("no scene builder for " + name);
-			SceneBuilder(name);
+			// As in a scene file, every object is made and wired first; then all wake, in the order made.
+			loading = true;
+			try { SceneBuilder(name); }
+			finally { loading = false; }
+			foreach (var go in objects.ToArray())
+				if (go.activeInHierarchy) foreach (var c in go.components.ToArray()) c.Wake();
 		}
 		internal static void RequestScene(string name) { pendingScene = name; }
 		internal static bool SceneLoaded(string name) { return pendingScene == null && Application.loadedLevelName == name; }

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+namespace Example
+{
+	// The player's hand: clicks, drags and waits, turned into the input the engine delivers; and what the screen shows.
+	public static class Player
+	{
+		public static BuildControl Building(int idx)
+		{
+			return PlayerLoop.Objects.Select(o => o.GetComponent<BuildControl>()).FirstOrDefault(b => b != null && b.buildIdx == idx);
+		}
+		static Vector3 Screen(int idx) { return Camera.main.WorldToScreenPoint(Building(idx).transform.position); }
+
+		/// <summary>Drag from building A to building B.</summary>
+		public static void Drag(int from, int to)
+		{
+			Input.PressMouse(Screen(from));
+			Input.MoveMouse(Screen(to));
+			Input.ReleaseMouse(Screen(to));
+		}
+
+		/// <summary>Double-click building A.</summary>
+		public static void DoubleClick(int idx)
+		{
+			Input.PressMouse(Screen(idx), 1);
+			Input.ReleaseMouse(Screen(idx));
+			Input.PressMouse(Screen(idx), 2);
+			Input.ReleaseMouse(Screen(idx));
+		}
+
+		/// <summary>Click a UI object by its path, as NGUI's camera does: press, release, click. Refused where
+		/// the object is hidden or its collider is off.</summary>
+		public static bool Click(string path)
+		{
+			GameObject go = GameObject.Find(path);
+			if (go == null || (go.collider != null && !go.collider.enabled)) return false;
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+			PlayerLoop.Frame();
+			return true;
+		}
+
+		public static void Wait(float seconds) { PlayerLoop.Run(seconds); }
+
+		public static string PathOf(GameObject go)
+		{
+			string p = go.name;
+			for (Transform t = go.transform.parent; t != null; t = t.parent) p = t.gameObject.name + "/" + p;
+			return p;
+		}
+
+		/// <summary>Every shown label, by path.</summary>
+		public static Dictionary<string, string> Labels()
+		{
+			var d = new Dictionary<string, string>();
+			foreach (GameObject go in PlayerLoop.Objects)
+				if (go.activeInHierarchy && go.GetComponent<UILabel>() != null) d[PathOf(go)] = go.GetComponent<UILabel>().text;
+			return d;
+		}
+
+		/// <summary>Buildings: index, owner (country), soldiers, level.</summary>
+		public static string Buildings()
+		{
+			var sb = new StringBuilder();
+			foreach (BuildControl b in PlayerLoop.Objects.Select(o => o.GetComponent<BuildControl>()).Where(b => b != null).OrderBy(b => b.buildIdx))
+				sb.AppendFormat("building {0}: country {1} ({2}) soldiers {3} level {4}{5}\n", b.buildIdx, b.country, b.gameObject.tag, b.soilderNum, b.buildLvl, b.buildType == 1 ? " tower" : "");
+			return sb.ToString();
+		}
+	}
+}
