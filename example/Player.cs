@@ -54,12 +54,17 @@ namespace Example
 			return p;
 		}
 
-		/// <summary>Every shown label, by path.</summary>
+		/// <summary>Every shown label, by path (the n-th of labels on one path, e.g. grid rows, as "path #n").</summary>
 		public static Dictionary<string, string> Labels()
 		{
 			var d = new Dictionary<string, string>();
 			foreach (GameObject go in PlayerLoop.Objects)
-				if (go.activeInHierarchy && go.GetComponent<UILabel>() != null) d[PathOf(go)] = go.GetComponent<UILabel>().text;
+				if (go.activeInHierarchy && go.GetComponent<UILabel>() != null)
+				{
+					string p = PathOf(go), k = p;
+					for (int n = 2; d.ContainsKey(k); n++) k = p + " #" + n;
+					d[k] = go.GetComponent<UILabel>().text;
+				}
 			return d;
 		}
 

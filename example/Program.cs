@@ -45,6 +45,7 @@ namespace Example
 				case "gui": Input.ClickGUIButton(rest); break;
 				case "wait": Player.Wait(float.Parse(w[1])); break;
 				case "state": Console.Write(Player.Buildings()); break;
+				case "screen": Scenes.Screen(rest); break;
 				case "labels": foreach (var l in Player.Labels()) Console.WriteLine("  " + l.Key + " = " + l.Value); break;
 				default: Console.WriteLine("! unknown command " + w[0]); break;
 			}
