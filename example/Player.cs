@@ -23,6 +23,13 @@ namespace Example
 			Input.ReleaseMouse(Screen(to));
 		}
 
+		/// <summary>Tap building A (e.g. to choose it for skill 2).</summary>
+		public static void Tap(int idx)
+		{
+			Input.PressMouse(Screen(idx));
+			Input.ReleaseMouse(Screen(idx));
+		}
+
 		/// <summary>Double-click building A.</summary>
 		public static void DoubleClick(int idx)
 		{
@@ -59,7 +66,12 @@ namespace Example
 		{
 			var d = new Dictionary<string, string>();
 			foreach (GameObject go in PlayerLoop.Objects)
-				if (go.activeInHierarchy && go.GetComponent<UILabel>() != null) d[PathOf(go)] = go.GetComponent<UILabel>().text;
+				if (go.activeInHierarchy && go.GetComponent<UILabel>() != null)
+				{
+					string p = PathOf(go), k = p;
+					for (int i = 2; d.ContainsKey(k); i++) k = p + "#" + i; // e.g. one bubble per building
+					d[k] = go.GetComponent<UILabel>().text;
+				}
 			return d;
 		}
 

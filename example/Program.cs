@@ -7,15 +7,17 @@ using UnityEngine;
 namespace Example
 {
 	// Starts the boot scene and reads commands, one a line:
-	//   drag A B | dclick A | click <path> | key Escape | gui <text> | wait N | state | labels | quit
+	//   drag A B | dclick A | tap A | click <path> | key Escape | gui <text> | wait N | state | labels | quit
+	// With the arguments "paths N": the path editor records level N's paths and writes level_N.txt.
 	public static class Program
 	{
 		static Dictionary<string, string> shown = new Dictionary<string, string>();
 
-		public static void Main()
+		public static void Main(string[] args)
 		{
 			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+			if (args.Length == 2 && args[0] == "paths") { Console.WriteLine("wrote " + Scenes.RecordPaths(int.Parse(args[1]))); return; }
 			Scenes.Start();
 			PlayerLoop.SceneBuilder += name => Console.WriteLine("== scene " + name);
 			PlayerLoop.LoadScene("Loading1");
@@ -40,6 +42,7 @@ namespace Example
 			{
 				case "drag": Player.Drag(int.Parse(w[1]), int.Parse(w[2])); break;
 				case "dclick": Player.DoubleClick(int.Parse(w[1])); break;
+				case "tap": Player.Tap(int.Parse(w[1])); break;
 				case "click": if (!Player.Click(rest)) Console.WriteLine("! nothing to click at " + rest); break;
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest)); break;
 				case "gui": Input.ClickGUIButton(rest); break;

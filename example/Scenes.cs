@@ -20,6 +20,7 @@ namespace Example
 			else if (name == "loading") { Obj("Loading", typeof(Loading)); Obj("UI Root/Camera/Panel/jindutiao", typeof(UISprite), typeof(LoadingProgressBar)); }
 			else if (name == "UIMain") UIMain();
 			else if (name.StartsWith("leve_")) Battle(int.Parse(name.Substring(5)));
+			else if (name.StartsWith("PathEditor_")) Battle(int.Parse(name.Substring(11)), true);
 			else throw new ArgumentException("no scene named " + name);
 		}
 
