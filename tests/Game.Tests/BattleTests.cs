@@ -1,0 +1,189 @@
+using System.Linq;
+using Example;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The battles (J12-J19): leve_N loaded as the game loads it, played with the player's hand.
+	public class BattleTests
+	{
+		const string P = "UI Root/Camera/Panel/";
+
+		// A save past the main menu's first run (its stats seeded), 5 stamina; the battle loaded through the loading screen.
+		static void Battle(int level, int tutorialDone = 0)
+		{
+			Game.Fresh();
+			GameData.inst().DataClear();
+			GameInfo.m_PlayerInfo.XinShouJiaocheng = tutorialDone;
+			PlayerPrefs.SetInt("Tilinum", 5);
+			Scenes.Start();
+			Globe.loadScene("leve_" + level);
+			Player.Wait(1.5f);
+			Assert.Equal("leve_" + level, Application.loadedLevelName);
+		}
+
+		static string[] Bubbles() { return Player.Labels().Where(l => l.Key.Contains("PaoPao")).Select(l => l.Value).ToArray(); }
+
+		[Fact]
+		public void J12_CampsGrowToTheirCapAndTheBubblesAndForceBarFollow()
+		{
+			Battle(1);
+			Player.Wait(15);
+			int cap = BuildDataManger.inst().GetJianZhuData(0).FL;
+			Assert.Equal(new[] { cap, 5, cap, 5 }, new[] { 0, 1, 2, 3 }.Select(i => Player.Building(i).soilderNum));
+			Assert.Equal(new[] { "" + cap, "5", "" + cap, "5" }, Bubbles());
+			Assert.Equal("" + cap, Player.Labels()[P + "PowerStrip/0/Label"]);
+			Assert.Equal("10", Player.Labels()[P + "PowerStrip/4/Label"]);
+			Assert.Equal(0, Player.Building(2).buildLvl); // no AI before the tutorial is done
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J13_DragFromTheOwnCampCapturesTheNeutralCamp_FromAnotherCampNothing()
+		{
+			Battle(1);
+			Player.Wait(10);
+			Player.Drag(2, 1);
+			Player.Drag(0, 1);
+			Player.Wait(5);
+			Assert.Contains(PlayerLoop.Objects, o => o.activeInHierarchy && o.GetComponent<SoilderControl>() != null && o.GetComponent<SoilderControl>().country == 0);
+			Player.Wait(15);
+			Assert.Equal(0, Player.Building(1).country);
+			Assert.Equal("purple", Player.Building(1).tag);
+			Assert.Equal(20, Player.Building(2).soilderNum);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J14_DoubleClickPaysTheSoldiersAndLevelsUpAfterTheUpgradeTime()
+		{
+			Battle(1);
+			Player.Wait(10);
+			BuildControl camp = Player.Building(0);
+			JZdata next = BuildDataManger.inst().GetJianZhuData(1);
+			Player.DoubleClick(0);
+			Assert.Equal(20 - next.XH, camp.soilderNum);
+			Player.Wait(next.CD);
+			Assert.Equal(1, camp.buildLvl);
+			Assert.Equal(next.FL, camp.maxSoilderNum);
+		}
+
+		[Fact]
+		public void J15_TheTowerShootsSoldiersInItsEllipse()
+		{
+			Battle(1);
+			Player.Wait(10);
+			Player.Drag(0, 3);
+			bool shot = false;
+			for (int i = 0; i < 1500; i++) { PlayerLoop.Frame(); shot |= PlayerLoop.Objects.Any(o => o.GetComponent<Battle>() != null); }
+			Assert.True(shot);
+			Assert.True(Player.Building(3).soilderNum < 15); // of the 20 sent, 5 fight the guard: fewer reach it
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J16_TheAIAttacksAndUpgradesOnceTheTutorialIsDone()
+		{
+			Battle(1, 1);
+			Player.Wait(60);
+			Assert.Equal(1, Player.Building(1).country);
+			Assert.True(Player.Building(2).buildLvl > 0);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J17_SpeedUpWithCoolDownAndGold_ShieldOnAChosenCamp()
+		{
+			Battle(1);
+			Player.Wait(10);
+			Assert.True(Player.Click(P + "Skill/Skill2"));
+			Player.Tap(0);
+			GameObject shield = Player.Building(0).transform.Find("Duipai").gameObject;
+			Assert.True(shield.activeSelf);
+			BuildControl enemy = Player.Building(2);
+			enemy.sendSoilder(0, Vector3.Distance(enemy.transform.position, Player.Building(0).transform.position), 3);
+			Player.Wait(30);
+			Assert.False(shield.activeSelf); // three hits taken by the shield
+			Assert.Equal(0, Player.Building(0).country);
+
+			Player.Drag(0, 1);
+			Player.Wait(3);
+			Assert.True(Player.Click(P + "Skill/Skill1"));
+			Player.Wait(0.1f);
+			Assert.All(PlayerLoop.Objects.Select(o => o.GetComponent<SoilderControl>()).Where(s => s != null && s.gameObject.activeSelf), s => Assert.True(s.isSkill));
+			Assert.Equal("1", Player.Labels()[P + "Skill/cishu1"]);
+			Assert.False(Player.Click(P + "Skill/Skill1")); // cooling down
+			Player.Wait(26);
+			Assert.True(Player.Click(P + "Skill/Skill1"));
+			Assert.Equal("500", Player.Labels()[P + "Skill/cishu1"]);
+			Player.Wait(26);
+			GameInfo.m_PlayerInfo.m_Gold = 600;
+			Assert.True(Player.Click(P + "Skill/Skill1"));
+			Assert.Equal(100, GameInfo.m_PlayerInfo.m_Gold);
+			Player.Wait(6);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J18_PauseContinueRestartForStaminaAndBack()
+		{
+			Battle(1);
+			BuildControl camp = Player.Building(0);
+			Assert.True(Player.Click(P + "Stop/Image Button"));
+			int n = camp.soilderNum;
+			Player.Wait(5);
+			Assert.Equal(n, camp.soilderNum);
+			Assert.True(Player.Click(P + "ZanTing/ZanTing/Jixu"));
+			Player.Wait(3);
+			Assert.True(camp.soilderNum > n);
+
+			Player.Click(P + "Stop/Image Button");
+			Player.Click(P + "ZanTing/ZanTing/chongxin");
+			Player.Wait(1.5f);
+			Assert.Equal(4, PlayerPrefs.GetInt("Tilinum"));
+			Assert.True(camp == null && Player.Building(0) != null); // the battle anew
+
+			PlayerPrefs.SetInt("Tilinum", 0);
+			Player.Click(P + "Stop/Image Button");
+			Player.Click(P + "ZanTing/ZanTing/chongxin");
+			Assert.True(GameObject.Find(P + " buytili") != null);
+			Assert.Equal("leve_1", Application.loadedLevelName);
+			Player.Click(P + "ZanTing/ZanTing/daguan");
+			Player.Wait(1.5f);
+			Assert.Equal("UIMain", Application.loadedLevelName);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J19_CapturingEveryEnemyCampWins_StarsGoldAndTheLevelSaved()
+		{
+			Battle(1);
+			Player.Wait(10);
+			Player.Drag(0, 1);
+			Player.Wait(15);
+			Player.Drag(0, 2);
+			Player.Drag(1, 2);
+			Player.Wait(30);
+			Assert.Equal("胜利", Player.Labels()[P + "GameFinish/Win/Label"]);
+			Assert.Equal(2, GameFinish.StarNum); // in time, no camp lost; no level-3 camp
+			Assert.Equal("100", Player.Labels()[P + "GameFinish/Gold"]);
+			object saved = Game.LoadedPlayerInfo();
+			Assert.Equal(100, Game.Field<int>(saved, "m_Gold"));
+			Assert.Equal(2, Game.Field<int>(saved, "m_Star"));
+			Assert.Equal(2, GameInfo.m_PlayerInfo.m_GuanKaInfo["leve_1"].Starts);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J19_LosingEveryOwnCampLosesAndCostsStamina()
+		{
+			Battle(5, 1);
+			for (int i = 0; i < 200 && !Player.Labels().ContainsKey(P + "GameFinish/Lose/Label"); i++) Player.Wait(1);
+			Assert.Equal("失败", Player.Labels()[P + "GameFinish/Lose/Label"]);
+			Assert.Equal(4, PlayerPrefs.GetInt("Tilinum"));
+			Assert.Equal(50, GameInfo.m_PlayerInfo.m_Gold);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+	}
+}
