@@ -67,6 +67,7 @@ namespace Game.Tests
 			Player.Wait(next.CD);
 			Assert.Equal(1, camp.buildLvl);
 			Assert.Equal(next.FL, camp.maxSoilderNum);
+			Assert.Empty(PlayerLoop.Exceptions);
 		}
 
 		[Fact]
