@@ -23,6 +23,13 @@ namespace Example
 			Input.ReleaseMouse(Screen(to));
 		}
 
+		/// <summary>Tap building A (e.g. to choose it for skill 2).</summary>
+		public static void Tap(int idx)
+		{
+			Input.PressMouse(Screen(idx));
+			Input.ReleaseMouse(Screen(idx));
+		}
+
 		/// <summary>Double-click building A.</summary>
 		public static void DoubleClick(int idx)
 		{
