@@ -45,6 +45,20 @@ namespace Example
 			return true;
 		}
 
+		/// <summary>Press a UI object (path without spaces), drag the finger to screen point X Y and lift it there; NGUI
+		/// sends the object OnPress(true), then OnPress(false). Refused as Click is.</summary>
+		public static bool DragUI(string path, Vector3 to)
+		{
+			GameObject go = GameObject.Find(path);
+			if (go == null || (go.collider != null && !go.collider.enabled)) return false;
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Input.MoveMouse(to);
+			Input.ReleaseMouse(to);
+			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			PlayerLoop.Frame();
+			return true;
+		}
+
 		public static void Wait(float seconds) { PlayerLoop.Run(seconds); }
 
 		public static string PathOf(GameObject go)

@@ -41,10 +41,12 @@ namespace Example
 				case "drag": Player.Drag(int.Parse(w[1]), int.Parse(w[2])); break;
 				case "dclick": Player.DoubleClick(int.Parse(w[1])); break;
 				case "click": if (!Player.Click(rest)) Console.WriteLine("! nothing to click at " + rest); break;
+				case "uidrag": if (!Player.DragUI(w[1], new Vector3(float.Parse(w[2]), float.Parse(w[3]), 0))) Console.WriteLine("! nothing to drag at " + w[1]); break;
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest)); break;
 				case "gui": Input.ClickGUIButton(rest); break;
 				case "wait": Player.Wait(float.Parse(w[1])); break;
 				case "state": Console.Write(Player.Buildings()); break;
+				case "screen": Scenes.Screen(rest); break;
 				case "labels": foreach (var l in Player.Labels()) Console.WriteLine("  " + l.Key + " = " + l.Value); break;
 				default: Console.WriteLine("! unknown command " + w[0]); break;
 			}

@@ -18,6 +18,7 @@ namespace Example
 		{
 			if (name == "Loading1") Obj("Loading1", typeof(Loading1));
 			else if (name == "loading") { Obj("Loading", typeof(Loading)); Obj("UI Root/Camera/Panel/jindutiao", typeof(UISprite), typeof(LoadingProgressBar)); }
+			else if (name == "level_01") OldMap();
 			else if (name == "UIMain") UIMain();
 			else if (name.StartsWith("leve_")) Battle(int.Parse(name.Substring(5)));
 			else throw new ArgumentException("no scene named " + name);

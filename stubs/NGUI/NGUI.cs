@@ -31,6 +31,7 @@ public class UISlider : MonoBehaviour
 public class UIToggle : MonoBehaviour
 {
 	public bool value;
+	void OnClick() { value = !value; }
 }
 
 public class UIButtonColor : MonoBehaviour

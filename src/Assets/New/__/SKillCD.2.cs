@@ -22,7 +22,7 @@ public class SKillCD : MonoBehaviour {
     {
         //获得键值
         float tt=PlayerPrefs.GetFloat(gameObject.name);
-        float CDBonus = PlayerPrefs.GetFloat("CDBonus");
+        float CDBonus = PlayerPrefs.GetFloat(gameObject.name+"CDBonus");
         CD = tt - (tt * CDBonus);
         Average = 1 / CD;
 	}
