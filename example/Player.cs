@@ -32,11 +32,20 @@ namespace Example
 			Input.ReleaseMouse(Screen(idx));
 		}
 
+		/// <summary>The shown object at a path; "path #n" is the n-th of several shown on one path (grid rows).</summary>
+		public static GameObject Find(string path)
+		{
+			int n = path.LastIndexOf('#');
+			if (n < 0) return GameObject.Find(path);
+			string p = path.Substring(0, n).TrimEnd();
+			return PlayerLoop.Objects.Where(o => o.activeInHierarchy && PathOf(o) == p).Skip(int.Parse(path.Substring(n + 1)) - 1).FirstOrDefault();
+		}
+
 		/// <summary>Click a UI object by its path, as NGUI's camera does: press, release, click. Refused where
 		/// the object is hidden or its collider is off.</summary>
 		public static bool Click(string path)
 		{
-			GameObject go = GameObject.Find(path);
+			GameObject go = Find(path);
 			if (go == null || (go.collider != null && !go.collider.enabled)) return false;
 			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
@@ -49,7 +58,7 @@ namespace Example
 		/// sends the object OnPress(true), then OnPress(false). Refused as Click is.</summary>
 		public static bool DragUI(string path, Vector3 to)
 		{
-			GameObject go = GameObject.Find(path);
+			GameObject go = Find(path);
 			if (go == null || (go.collider != null && !go.collider.enabled)) return false;
 			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			Input.MoveMouse(to);
@@ -57,6 +66,25 @@ namespace Example
 			go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			PlayerLoop.Frame();
 			return true;
+		}
+
+		/// <summary>What an object and everything under it shows: position, sprite, label text, collider on/off.</summary>
+		public static string Show(string path)
+		{
+			GameObject root = Find(path);
+			if (root == null) return "  nothing shown at " + path + "\n";
+			var sb = new StringBuilder();
+			foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
+			{
+				UISprite s = t.GetComponent<UISprite>();
+				SpriteRenderer r = t.GetComponent<SpriteRenderer>();
+				UILabel l = t.GetComponent<UILabel>();
+				Collider c = t.gameObject.collider;
+				sb.AppendFormat("  {0}{1}{2}{3}{4}{5}{6}\n", PathOf(t.gameObject), t.gameObject.activeInHierarchy ? "" : " (hidden)", t.position == Vector3.zero ? "" : " at " + t.position,
+					s == null ? "" : (s.spriteName == "" ? "" : " sprite " + s.spriteName) + (s.fillAmount < 1 ? " fill " + s.fillAmount.ToString("0.00") : ""),
+					r == null || r.sprite == null ? "" : " sprite " + r.sprite.name, l == null ? "" : " \"" + l.text + "\"", c == null ? "" : c.enabled ? " (on)" : " (off)");
+			}
+			return sb.ToString();
 		}
 
 		public static void Wait(float seconds) { PlayerLoop.Run(seconds); }

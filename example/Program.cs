@@ -8,6 +8,7 @@ namespace Example
 {
 	// Starts the boot scene and reads commands, one a line:
 	//   drag A B | dclick A | click <path> | key Escape | gui <text> | wait N | state | labels | quit
+	//   screen <Name> (Screens.cs) | show <path> | uidrag <path> X Y; "<path> #n" is the n-th object on that path
 	public static class Program
 	{
 		static Dictionary<string, string> shown = new Dictionary<string, string>();
@@ -47,6 +48,7 @@ namespace Example
 				case "wait": Player.Wait(float.Parse(w[1])); break;
 				case "state": Console.Write(Player.Buildings()); break;
 				case "screen": Scenes.Screen(rest); break;
+				case "show": Console.Write(Player.Show(rest)); break;
 				case "labels": foreach (var l in Player.Labels()) Console.WriteLine("  " + l.Key + " = " + l.Value); break;
 				default: Console.WriteLine("! unknown command " + w[0]); break;
 			}

@@ -3,10 +3,10 @@ using UnityEngine;
 
 namespace Example
 {
-	// Screens the scripts hold that the game's own flow never opens, built into the current scene by
-	// `screen <Name>`: HeroSelect (J21), PropShop (J22), SkillDrag (J23, drive it with `uidrag`), MonthSignIn (J25),
-	// OldMenus and ClearData (J26), PoolDemo (J29). Scene "level_01" (the old start menu loads it): the old level map.
-	// NGUI's button message is the game's own MyUIButtonMessage here.
+	// Screens the scripts hold that the game's own flow never opens, built into the current scene by `screen <Name>`
+	// (one a scene; after `wait 2`, once the boot scene has gone): HeroSelect (J21), PropShop (J22), SkillDrag (J23,
+	// driven by `uidrag`), MonthSignIn (J25), OldMenus and ClearData (J26), PoolDemo (J29). Scene "level_01" (the old
+	// start menu loads it): the old level map. NGUI's button message is the game's own MyUIButtonMessage here.
 	public static partial class Scenes
 	{
 		public static void Screen(string name)
@@ -138,7 +138,7 @@ namespace Example
 			version.AddComponent<BanBenHao>().label = version.AddComponent<UILabel>();
 			Obj("StartMenu/Camera", typeof(Camera), typeof(AdaptationScreen), typeof(CameraVerC));
 			Obj("StartMenu/UI", typeof(UiVector3C));
-			Obj("StartMenu/UI/Panel", typeof(weizhi)).transform.localPosition = new Vector3(0, 50, 0);
+			GameObject panel = Obj("StartMenu/UI/Panel", typeof(weizhi));
 			Obj("StartMenu/Zombie", typeof(ZombieAnimator)).GetComponent<ZombieAnimator>().sprites = new[] { Obj("StartMenu/Zombie/0", typeof(UISprite)), Obj("StartMenu/Zombie/1", typeof(UISprite)) };
 			ui_PlayAnimation logo = Obj("StartMenu/UI/Panel/Logo", typeof(UISprite), typeof(ui_PlayAnimation)).GetComponent<ui_PlayAnimation>();
 			logo.FrameRate = 10;
@@ -152,6 +152,7 @@ namespace Example
 			Msg(Scene.Button("StartMenu/UI/Panel/QuitDialog/Window/Close"), "onTouch").AddComponent<QuitDialog>();
 			Obj("StartMenu/UI/Panel/QuitDialog/Window/Music", typeof(UIToggle), typeof(QuitDialog)).GetComponent<UIToggle>().value = true;
 			Msg(Scene.Button("StartMenu/UI/Panel/QuitDialog/Window/Music"), "onMusicButton");
+			panel.transform.localPosition = new Vector3(0, 50, 0);
 		}
 
 		/// <summary>J26: the tool that clears every PlayerPref (qingkongshuju).</summary>

@@ -114,6 +114,8 @@ namespace Game.Tests
 			PlayerLoop.Frame();
 			Assert.False(PlayerPrefs.HasKey("BB"));
 
+			Hand.Click("StartMenu/Quit");
+			Assert.True(Application.quit);
 			Hand.Click("StartMenu/Start");
 			PlayerLoop.Frame();
 			Assert.Equal("level_01", Application.loadedLevelName);
