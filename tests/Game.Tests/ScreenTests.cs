@@ -26,7 +26,7 @@ namespace Game.Tests
 			Assert.Equal(new[] { "孙尚香", "马超", "魏延", "刘备", "曹操", "周瑜" }, PlayerLoop.Objects.Where(o => o.name == "Name").Select(o => o.GetComponent<UILabel>().text));
 			Assert.Equal("jiasu", Get<UISprite>("Skill UI/Postcard/Skill1").spriteName);
 
-			PlayerLoop.Objects.Select(o => o.GetComponent<Manning>()).First(m => m != null && m.HeroName == "马超").SendMessage("OnClick");
+			Hand.Click("Skill UI/UIGrid/SkillModule(Clone)/Equip #2");
 			Assert.Equal("tiebi", Get<UISprite>("Skill UI/Postcard/Skill1").spriteName);
 			Assert.Equal("shuairuo", Get<UISprite>("Skill UI/Postcard/Skill2").spriteName);
 			Assert.Equal("马超", GameInfo.m_PlayerInfo.m_GamePlayerInfo[""].HeroName);
