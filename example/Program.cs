@@ -8,6 +8,7 @@ namespace Example
 {
 	// Starts the boot scene and reads commands, one a line:
 	//   drag A B | dclick A | tap A | click <path> | key Escape | gui <text> | wait N | state | labels | quit
+	//   screen <Name> (Screens.cs) | show <path> | uidrag <path> X Y; "<path> #n" is the n-th object on that path
 	// With the arguments "paths N": the path editor records level N's paths and writes level_N.txt.
 	public static class Program
 	{
@@ -44,11 +45,13 @@ namespace Example
 				case "dclick": Player.DoubleClick(int.Parse(w[1])); break;
 				case "tap": Player.Tap(int.Parse(w[1])); break;
 				case "click": if (!Player.Click(rest)) Console.WriteLine("! nothing to click at " + rest); break;
+				case "uidrag": if (!Player.DragUI(w[1], new Vector3(float.Parse(w[2]), float.Parse(w[3]), 0))) Console.WriteLine("! nothing to drag at " + w[1]); break;
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest)); break;
 				case "gui": Input.ClickGUIButton(rest); break;
 				case "wait": Player.Wait(float.Parse(w[1])); break;
 				case "state": Console.Write(Player.Buildings()); break;
 				case "screen": Scenes.Screen(rest); break;
+				case "show": Console.Write(Player.Show(rest)); break;
 				case "labels": foreach (var l in Player.Labels()) Console.WriteLine("  " + l.Key + " = " + l.Value); break;
 				default: Console.WriteLine("! unknown command " + w[0]); break;
 			}

@@ -6,15 +6,6 @@ namespace Example
 	// Screens built into the current scene (the `screen <Name>` command); the rank screen (J24).
 	public static partial class Scenes
 	{
-		public static void Screen(string name)
-		{
-			switch (name)
-			{
-				case "Rank": RankScreen(); break;
-				default: throw new ArgumentException("no screen named " + name);
-			}
-		}
-
 		/// <summary>The rank list: ui_RankManger shows the hidden `Rank UI` and fills both grids with RankPrefab
 		/// rows from the rank server's answer; Json asks the other rank list and logs it.</summary>
 		public static void RankScreen()
