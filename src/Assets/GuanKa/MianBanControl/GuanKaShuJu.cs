@@ -96,7 +96,8 @@ public class GuanKaDataInfo : MonoBehaviour {
 	}
 	public void XiaoDiTuXianSHi(){
 		uitween.Play(false);
-		gos.gameObject.SetActive(false);
+		if(gos!=null)
+			gos.gameObject.SetActive(false);
 		
 	}
 }
