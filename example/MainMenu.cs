@@ -30,7 +30,8 @@ namespace Example
 			money.QianClass = qian;
 			money.XinXinClass = xx;
 			MenuGet<Shengyinanniu1>("GongNeng/SheZhi").tiao = ui.ShengYin = MenuGet<UISprite>("GongNeng/SheZhi");
-			ui.GongNeng = new[] { MenuButton("GongNeng/FanHui"), MenuButton("GongNeng/JiNnegUp"), MenuButton("GongNeng/SheZhi"), MenuButton("GongNeng/Shop"), MenuButton("GongNeng/LiBao"),
+			ui.GongNeng = new[] { MenuButton("GongNeng/FanHui"), MenuButton("GongNeng/JiNnegUp"), MenuButton("GongNeng/SheZhi"),
+				MenuButton("GongNeng/Shop"), MenuButton("GongNeng/LiBao"),
 				MenuButton("SkillUplv/fanhui"), MenuButton("SkillUplv/Shop1") };
 			GameObject shopButton = MenuObj("GongNeng/Shop"), skillButton = ui.JiNengShengjI = MenuObj("GongNeng/JiNnegUp");
 			ui.fanhui = MenuObj("SkillUplv/fanhui");
