@@ -20,7 +20,7 @@ namespace Game.Tests
 			object back = Game.LoadedPlayerInfo();
 			Assert.Equal(321, Game.Field<int>(back, "m_Gold"));
 			Assert.Equal(7, Game.Field<int>(back, "m_Star"));
-			Assert.Equal(1, ((System.Collections.ICollection)Game.Field<object>(back, "m_GuanKaInfo")).Count);
+			Assert.Single((System.Collections.IEnumerable)Game.Field<object>(back, "m_GuanKaInfo"));
 		}
 
 		[Fact]
