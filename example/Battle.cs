@@ -60,6 +60,7 @@ namespace Example
 				go.AddComponent<BoxCollider>();
 				go.AddComponent<BlockControl>();
 			}
+			if (!editor) Tutorial(level);
 		}
 
 		static void Building(int idx, float[] d)

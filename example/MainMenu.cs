@@ -154,10 +154,6 @@ namespace Example
 			si.SignInObj = new GameObject[7];
 			for (int d = 1; d <= 7; d++) { MenuLabel("QianDao/Ban/" + d, "第" + d + "天"); si.SignInObj[d - 1] = MenuHide("QianDao/Ban/" + d); }
 			si.tager = MenuHide("QianDao/Ban");
-			// The main-menu tutorial (J11) is not built here; SignInManger calls it once, so a bare one stands in, off.
-			si.XinShouJianCheng = MenuGet<MianXInShou>("MianXInShou");
-			si.XinShouJianCheng.XinShouPingBi = new GameObject[0];
-			MenuHide("MianXInShou");
 
 			// Upgrade tree: 4 rows of 5 nodes (from LeveUp), the node shown, buy, reset (for gold), not-enough-stars.
 			JiNengList jn = MenuGet<JiNengList>("SkillUplv");
@@ -201,6 +197,7 @@ namespace Example
 			ui.UIMianShow = new[] { MenuObj("DiTu"), MenuObj("GongNeng"), MenuHide("SkillUplv"), MenuHide("Shangcheng"),
 				MenuObj("DengRu"), MenuObj("Option"), MenuHide("XinShouLiBao"), MenuHide("HaoHuaLiBao") };
 			ui.jiemian = new[] { MenuObj("Shangcheng"), MenuObj("XinShouLiBao"), MenuObj("HaoHuaLiBao"), MenuObj("GuangkaData") };
+			MenuTutorial(ui, si, jn); // Tutorial.cs: after the title screen, so that its Start sees the title hidden
 		}
 	}
 }
