@@ -129,7 +129,7 @@ namespace Game.Tests
 		[Fact]
 		public void J18_PauseContinueRestartForStaminaAndBack()
 		{
-			Battle(1);
+			Battle(1, 1); // the pause button is off during the tutorial
 			BuildControl camp = Player.Building(0);
 			Assert.True(Player.Click(P + "Stop/Image Button"));
 			int n = camp.soilderNum;
