@@ -219,7 +219,7 @@ namespace UnityEngine
 		{
 			for (Type t = src.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized)
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)))
 						f.SetValue(this, Remap(f.GetValue(src), map));
 		}
 		static object Remap(object v, Dictionary<Object, Object> map)
