@@ -92,7 +92,6 @@ public abstract class UITweener : MonoBehaviour
 	public bool forward = true;
 
 	public void Play(bool forward) { this.forward = forward; enabled = true; }
-	public void PlayForward() { Play(true); }
 	public void PlayReverse() { Play(false); }
 
 	void Update()
@@ -165,9 +164,8 @@ public class UICamera : MonoBehaviour
 {
 	public enum ControlScheme { Mouse, Touch, Controller }
 	public static ControlScheme currentScheme { get { return ControlScheme.Touch; } }
-	/// <summary>Host side: the object under the finger.</summary>
-	public static GameObject hoveredObject;
-	public static bool IsHighlighted(GameObject go) { return go != null && hoveredObject == go; }
+	// No pointer hovers over anything here.
+	public static bool IsHighlighted(GameObject go) { return false; }
 }
 
 public static class NGUITools

@@ -250,7 +250,6 @@ namespace UnityEngine
 			set { local = parentT == null ? value : value - parentT.position; }
 		}
 		public Quaternion rotation { get { return rot; } set { rot = value; } }
-		public Quaternion localRotation { get { return rot; } set { rot = value; } }
 		public Vector3 eulerAngles { get { return rot.eulerAngles; } set { rot = Quaternion.Euler(value); } }
 		public Vector3 localScale { get { return scale; } set { scale = value; } }
 		public int childCount { get { return children.Count; } }
@@ -356,10 +355,6 @@ namespace UnityEngine
 		public void StopCoroutine(string methodName)
 		{
 			foreach (var co in PlayerLoop.routines.Where(r => r.owner == this && r.methodName == methodName).ToArray()) { co.done = true; PlayerLoop.routines.Remove(co); }
-		}
-		public void StopAllCoroutines()
-		{
-			foreach (var co in PlayerLoop.routines.Where(r => r.owner == this).ToArray()) { co.done = true; PlayerLoop.routines.Remove(co); }
 		}
 	}
 
