@@ -39,9 +39,7 @@ public class RankServer
     public static void Main(string[] args)
     {
         int port = 8088;
-        string env = Environment.GetEnvironmentVariable("SANGUO_RANK_PORT");
         if (args.Length > 0) port = int.Parse(args[0]);
-        else if (!string.IsNullOrEmpty(env)) port = int.Parse(env);
         Start(port);
         Console.WriteLine("rank server listening on http://127.0.0.1:" + port + "/");
         Thread.Sleep(Timeout.Infinite);
