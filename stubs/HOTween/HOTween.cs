@@ -29,15 +29,19 @@ namespace Holoville.HOTween.Plugins
 	{
 		readonly Vector3[] path;
 		readonly bool relative;
+		List<Vector3> pts;   // the points from the tween's start, made once (a plugin serves one tween)
+		float total;
 		public PlugVector3Path(Vector3[] p_path, EaseType p_easeType, bool p_isRelative) { path = p_path; relative = p_isRelative; }
 
 		internal override Vector3 Evaluate(Vector3 start, float t)
 		{
-			var pts = new List<Vector3>();
-			if (!relative) pts.Add(start);
-			foreach (Vector3 p in path) pts.Add(relative ? p - path[0] + start : p);
-			float total = 0;
-			for (int i = 1; i < pts.Count; i++) total += Vector3.Distance(pts[i - 1], pts[i]);
+			if (pts == null)
+			{
+				pts = new List<Vector3>();
+				if (!relative) pts.Add(start);
+				foreach (Vector3 p in path) pts.Add(relative ? p - path[0] + start : p);
+				for (int i = 1; i < pts.Count; i++) total += Vector3.Distance(pts[i - 1], pts[i]);
+			}
 			float left = t * total;
 			for (int i = 1; i < pts.Count; i++)
 			{
