@@ -22,7 +22,6 @@ namespace Game.Tests
 			GC.SuppressFinalize(GameInfo.m_PlayerInfo);
 			PlayerLoop.Reset();
 			foreach (string f in Directory.GetFiles(Application.persistentDataPath)) File.Delete(f);
-			PlayerLoop.Reset();
 			typeof(GameInfo).GetField("m_playerInfo", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new PlayerInfo());
 		}
 
