@@ -145,10 +145,6 @@ public class RankServer
         List<Player> ranked = Ranked(board);
         int index = ranked.IndexOf(self);
 
-        List<object> top = new List<object>();
-        for (int i = 0; i < ranked.Count && i < TopCount; i++)
-            top.Add(new { id = ranked[i].id, name = ranked[i].name, row = i + 1, score = ranked[i].score });
-
         List<object> near = new List<object>();
         for (int i = Math.Max(0, index - NearCount); i <= index + NearCount && i < ranked.Count; i++)
             if (i != index) near.Add(new { id = ranked[i].id, name = ranked[i].name, score = ranked[i].score });
@@ -159,7 +155,7 @@ public class RankServer
             name = self.name,
             paiming = index + 1,
             score = self.score,
-            players = top,
+            players = Rows(ranked, 0),
             nearSelfPlayers = near
         }, jsonOptions);
     }
@@ -173,17 +169,22 @@ public class RankServer
         List<Player> ranked = Ranked(board);
         int page = Math.Max(0, GetInt(q, "page", 0));
 
-        List<object> rows = new List<object>();
-        for (int i = page * TopCount; i < ranked.Count && i < (page + 1) * TopCount; i++)
-            rows.Add(new { id = ranked[i].id, name = ranked[i].name, row = i + 1, score = ranked[i].score });
-
         return JsonSerializer.Serialize(new
         {
             rlt = self.score,
             id = self.id,
             paiming = ranked.IndexOf(self) + 1,
-            players = rows
+            players = Rows(ranked, page * TopCount)
         }, jsonOptions);
+    }
+
+    // TopCount rows of the ranked list from index first, each with its place (row).
+    static List<object> Rows(List<Player> ranked, int first)
+    {
+        List<object> rows = new List<object>();
+        for (int i = first; i < ranked.Count && i < first + TopCount; i++)
+            rows.Add(new { id = ranked[i].id, name = ranked[i].name, row = i + 1, score = ranked[i].score });
+        return rows;
     }
 
     Board GetBoard(string game)
