@@ -30,6 +30,7 @@ namespace Holoville.HOTween.Plugins
 		readonly Vector3[] path;
 		readonly bool relative;
 		List<Vector3> pts;   // the points from the tween's start, made once (a plugin serves one tween)
+		List<float> lengths; // lengths[i - 1]: from pts[i - 1] to pts[i]
 		float total;
 		public PlugVector3Path(Vector3[] p_path, EaseType p_easeType, bool p_isRelative) { path = p_path; relative = p_isRelative; }
 
@@ -38,14 +39,15 @@ namespace Holoville.HOTween.Plugins
 			if (pts == null)
 			{
 				pts = new List<Vector3>();
+				lengths = new List<float>();
 				if (!relative) pts.Add(start);
 				foreach (Vector3 p in path) pts.Add(relative ? p - path[0] + start : p);
-				for (int i = 1; i < pts.Count; i++) total += Vector3.Distance(pts[i - 1], pts[i]);
+				for (int i = 1; i < pts.Count; i++) { lengths.Add(Vector3.Distance(pts[i - 1], pts[i])); total += lengths[i - 1]; }
 			}
 			float left = t * total;
 			for (int i = 1; i < pts.Count; i++)
 			{
-				float d = Vector3.Distance(pts[i - 1], pts[i]);
+				float d = lengths[i - 1];
 				if (left <= d && d > 0) return Vector3.Lerp(pts[i - 1], pts[i], left / d);
 				left -= d;
 			}
