@@ -28,6 +28,7 @@ public class BuyTili : MonoBehaviour
             GameInfo.m_PlayerInfo.m_Gold -= TilIGold.Gold;
             a += 5;
             PlayerPrefs.SetInt("Tilinum", a);
+            GameInfo.SavePlayerInfo();
             qian.shaxin();
             tiliclass.XinXinShow();
             gameObject.SetActive(false);

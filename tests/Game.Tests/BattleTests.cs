@@ -76,9 +76,17 @@ namespace Game.Tests
 			Battle(1);
 			Player.Wait(10);
 			Player.Drag(0, 3);
-			bool shot = false;
-			for (int i = 0; i < 1500; i++) { PlayerLoop.Frame(); shot |= PlayerLoop.Objects.Any(o => o.GetComponent<Battle>() != null); }
-			Assert.True(shot);
+			var arrows = new System.Collections.Generic.HashSet<GameObject>();
+			var shot = new System.Collections.Generic.HashSet<SoilderControl>(); // engaged by the tower (die()) and not yet back in the pool
+			for (int i = 0; i < 1500; i++)
+			{
+				PlayerLoop.Frame();
+				arrows.UnionWith(PlayerLoop.Objects.Where(o => o.GetComponent<Battle>() != null));
+				shot.UnionWith(PlayerLoop.Objects.Select(o => o.GetComponent<SoilderControl>()).Where(s => s != null && s.gameObject.activeSelf && s.attiSDie));
+			}
+			Assert.NotEmpty(shot);
+			Assert.Equal(shot.Count, arrows.Count); // each soldier the tower engages gets its arrow
+			Assert.DoesNotContain(shot, s => s.gameObject.activeSelf); // and none is left standing
 			Assert.True(Player.Building(3).soilderNum < 15); // of the 20 sent, 5 fight the guard: fewer reach it
 			Assert.Empty(PlayerLoop.Exceptions);
 		}

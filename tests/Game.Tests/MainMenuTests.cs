@@ -146,6 +146,7 @@ namespace Game.Tests
 			Click("buytili/OK");
 			Assert.Equal(7, PlayerPrefs.GetInt("Tilinum"));
 			Assert.Equal("0", Text("GongNeng/glod"));
+			Assert.Equal(0, Game.Field<int>(Game.LoadedPlayerInfo(), "m_Gold"));
 			Click("GongNeng/TiLi/tili");
 			Assert.True(Shown("jinbibuzhu") && !Shown("buytili"));
 			Assert.Empty(PlayerLoop.Exceptions);
@@ -215,6 +216,7 @@ namespace Game.Tests
 			Assert.True(Shown("QianDao/Ban/1") && !Shown("QianDao/Ban/2"));
 			Click("QianDao/Ban/QueRen");
 			Assert.Equal(50, GameInfo.m_PlayerInfo.m_Gold);
+			Assert.Equal(50, Game.Field<int>(Game.LoadedPlayerInfo(), "m_Gold"));
 			Assert.False(Shown("QianDao/Ban"));
 
 			PlayerPrefs.SetString("SingInDay", DateTime.Now.AddDays(-1).ToString("d"));

@@ -27,6 +27,7 @@ namespace Game.Tests
 			Assert.Equal("jiasu", Get<UISprite>("Skill UI/Postcard/Skill1").spriteName);
 
 			Hand.Click("Skill UI/UIGrid/SkillModule(Clone)/Equip #2");
+			Assert.Equal("machao", Get<UISprite>("Skill UI/Postcard/Bit").spriteName);
 			Assert.Equal("tiebi", Get<UISprite>("Skill UI/Postcard/Skill1").spriteName);
 			Assert.Equal("shuairuo", Get<UISprite>("Skill UI/Postcard/Skill2").spriteName);
 			Assert.Equal("马超", GameInfo.m_PlayerInfo.m_GamePlayerInfo[""].HeroName);
@@ -77,7 +78,7 @@ namespace Game.Tests
 		{
 			Open(() => { PlayerPrefs.SetString("OneDay", "1"); PlayerPrefs.SetString("SinginTime", DateTime.Now.AddDays(-1).ToString("d")); PlayerPrefs.SetInt("SinginNum", 3); Scenes.MonthSignIn(); });
 			Assert.Equal(Color.blue, Get<UIButton>("Singin UI/List/4").defaultColor);
-			Assert.Equal("第4天：金币×90", Get<UILabel>("Singin UI/GetProp/1").text);
+			Assert.Equal(new[] { "第4天：金币×90", "金币90", "每日签到奖励" }, new[] { 1, 2, 3 }.Select(i => Get<UILabel>("Singin UI/GetProp/" + i).text));
 			Assert.Equal(4, PlayerPrefs.GetInt("SinginNum"));
 			Assert.Equal(DateTime.Now.ToString("d"), PlayerPrefs.GetString("SinginTime"));
 			Assert.Null(GameObject.Find("Singin UI/BuQian"));

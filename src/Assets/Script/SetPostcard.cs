@@ -20,7 +20,7 @@ public class SetPostcard : MonoBehaviour {
 		GameInfo.m_PlayerInfo.m_GamePlayerInfo.Add (info.PlayerName, info);
 		MyFieldReader  fr = new MyFieldReader();
 		fr.LoadData("YingxiongSkill");
-		bit[0].spriteName = fr.GetField (name)[0];
+		bit[0].spriteName = fr.GetField (name)[2];
 		bit[1].spriteName = fr.GetField (name)[3];
 		bit[2].spriteName = fr.GetField (name)[4];
 	}

@@ -68,6 +68,7 @@ public class SignInManger : MonoBehaviour {
 		UserInfo.GetInstance ().SetUserInfo ("Fulltime", days);
 		GameInfo.m_PlayerInfo.m_Gold += int.Parse(signinData.inst().GetJinBiData(days));
 		GameInfo.m_PlayerInfo.m_Star += int.Parse(signinData.inst().GetXingXingData(days));
+		GameInfo.SavePlayerInfo ();
 		qian.shaxin ();
 		xx.SetXinXin ();
 		xx1.SetXinXin ();

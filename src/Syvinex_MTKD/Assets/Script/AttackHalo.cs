@@ -10,7 +10,6 @@ public class AttackHalo : MonoBehaviour
 	public float shootInterTime = 0.5f;
 	public int country;
 	private BuildControl buildControl;
-	private float shootGaiLv = 12.5f;
 
 	// Use this for initialization
 	void Start ()
@@ -27,9 +26,6 @@ public class AttackHalo : MonoBehaviour
 	public void shoot (GameObject target)
 	{
 		if (m_isShootEnable) {
-			if (UnityEngine.Random.Range (1.0f, 100.0f) >= shootGaiLv) {
-				return;
-			}
 			GameObject bullet = (GameObject)GameObject.Instantiate (ResMgr.battlePrefab, gameObject.transform.position, Quaternion.identity);	
 			Battle battle = bullet.GetComponent<Battle> ();
 			battle.send (target);

@@ -157,8 +157,8 @@ public class ui_SinginManger : MonoBehaviour {
 			Prompt.SetActive(true);
 			UILabel[] labels = Prompt.GetComponentsInChildren<UILabel>();
 			labels[0].text = LoadManger.inst().GetMonthCard(go.name).Prop1;
-			labels[1].text = LoadManger.inst().GetMonthCard(go.name).Prop1;
-			labels[2].text = LoadManger.inst().GetMonthCard(go.name).Prop1;
+			labels[1].text = LoadManger.inst().GetMonthCard(go.name).Prop2;
+			labels[2].text = LoadManger.inst().GetMonthCard(go.name).Prop3;
 		}
 		else{
 			Prompt.SetActive(false);
@@ -169,8 +169,8 @@ public class ui_SinginManger : MonoBehaviour {
 		GetProp.SetActive(true);
 		UILabel[] labels = GetProp.GetComponentsInChildren<UILabel>();
 		labels[0].text = LoadManger.inst().GetMonthCard(keys).Prop1;
-		labels[1].text = LoadManger.inst().GetMonthCard(keys).Prop1;
-		labels[2].text = LoadManger.inst().GetMonthCard(keys).Prop1;
+		labels[1].text = LoadManger.inst().GetMonthCard(keys).Prop2;
+		labels[2].text = LoadManger.inst().GetMonthCard(keys).Prop3;
 		UIEventListener.Get(GetProp.GetComponentInChildren<UIButton>().gameObject).onClick = ToReceive;
 	}
 
