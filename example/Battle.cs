@@ -38,6 +38,7 @@ namespace Example
 
 		static void Battle(int level, bool editor)
 		{
+			if (level < 1 || level > Layouts.Length) throw new System.ArgumentException("no level " + level);
 			GameObject mgr = Obj("GameMgr");
 			mgr.AddComponent<UpdateInput>().isEditor = editor;
 			ResMgr res = mgr.AddComponent<ResMgr>();
@@ -132,6 +133,7 @@ namespace Example
 			jie.uianim = Scene.Get<UIPlayAnimation>(P + "GameFinish/JieSuan");
 			jie.bit = new[] { Obj(P + "GameFinish/JieSuan/0"), Obj(P + "GameFinish/JieSuan/1"), Obj(P + "GameFinish/JieSuan/2") };
 
+			Scene.Get<GameName>(P + "GameName").txt = Scene.Label(P + "GameName/Label");
 			Obj(P + "Skill", typeof(gameFin));
 			Scene.Get<HeroManger>(P + "Skill").Herobit = Scene.Get<UISprite>(P + "Skill/Hero");
 			foreach (string n in new[] { "1", "2" })

@@ -7,7 +7,7 @@ using UnityEngine;
 namespace Example
 {
 	// Starts the boot scene and reads commands, one a line:
-	//   drag A B | dclick A | tap A | click <path> | key Escape | gui <text> | wait N | state | labels | quit
+	//   drag A B | dclick A | tap A | click <path> | key Escape | gui <text> | wait N | state | labels
 	//   screen <Name> (Screens.cs) | show <path> | uidrag <path> X Y; "<path> #n" is the n-th object on that path
 	// With the arguments "paths N": the path editor records level N's paths and writes level_N.txt.
 	public static class Program
@@ -18,7 +18,7 @@ namespace Example
 		{
 			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-			if (args.Length == 2 && args[0] == "paths") { Console.WriteLine("wrote " + Scenes.RecordPaths(int.Parse(args[1]))); return; }
+			if (args.Length == 2 && args[0] == "paths") { try { Console.WriteLine("wrote " + Scenes.RecordPaths(int.Parse(args[1]))); } catch (ArgumentException e) { Console.WriteLine(e.Message); } return; }
 			Scenes.Start();
 			PlayerLoop.SceneBuilder += name => Console.WriteLine("== scene " + name);
 			PlayerLoop.LoadScene("Loading1");

@@ -81,7 +81,7 @@ namespace Example
 
 		/// <summary>J23: pressing a hero's skill button (SkillBar/ZhuGeLiang … ZhouYu) picks the skill in SkillManger1;
 		/// the tooltip shows its sprite and follows the finger; lifting it casts (SkillControl) and starts the
-		/// button's cool-down (SKillCD).</summary>
+		/// button's cool-down (SKillCD). RoleSkillBar shows the role icon; SkillList is a skill slot.</summary>
 		public static void SkillDrag()
 		{
 			Scene.MainCamera();
@@ -104,6 +104,11 @@ namespace Example
 				b.GetComponent<MyUIButtonMessage>().functionName1 = "ButtonGameObj";
 				Msg(b, "ShiyongJiNeng", null, MyUIButtonMessage.Trigger.OnRelease);
 			}
+			Obj("RoleSkillBar", typeof(RoleSkillBar)).GetComponent<RoleSkillBar>().SkillBar = new[] { Scene.Get<UISprite>("RoleSkillBar/0"), Scene.Get<UISprite>("RoleSkillBar/1") };
+			Scene.Get<UISprite>("RoleSkillBar/1/Role");
+			Obj("SkillList/Slot/Icon", typeof(UISprite));
+			Scene.Label("SkillList/Slot/Name");
+			Obj("SkillList", typeof(SkillList));
 		}
 
 		/// <summary>J25: the month-card sign-in (ui_SinginManger): day buttons 0..28 in `Singin UI/List`, the reward
@@ -115,7 +120,7 @@ namespace Example
 			for (int d = 0; d <= 28; d++) { Scene.Button("Singin UI/List/" + d); Scene.Label("Singin UI/List/" + d + "/Label"); }
 			foreach (string l in new[] { "GetProp/1", "GetProp/2", "GetProp/3", "Prompt/1", "Prompt/2", "Prompt/3", "BuQian/Label" }) Scene.Label("Singin UI/" + l);
 			Scene.Button("Singin UI/GetProp/OK");
-			ui_SinginManger m = Obj("SinginManger", typeof(ui_SinginManger)).GetComponent<ui_SinginManger>();
+			ui_SinginManger m = ui.AddComponent<ui_SinginManger>();
 			m.Tager = ui;
 			m.SinginList = Obj("Singin UI/List");
 			m.BuQian = Scene.Button("Singin UI/BuQian").GetComponent<UIButton>();
@@ -124,7 +129,6 @@ namespace Example
 			m.Prompt = Obj("Singin UI/Prompt");
 			m.GetProp.SetActive(false);
 			m.Prompt.SetActive(false);
-			ui.SetActive(false);
 		}
 
 		/// <summary>J26: the old start menu (StartMenuButtonMessage: Start loads scene level_01, Quit), its version

@@ -59,6 +59,7 @@ namespace Game.Tests
 		public void J23_DraggingASkillShowsItFollowsTheFingerCastsAndCoolsDownWithItsBonus()
 		{
 			Open(Scenes.SkillDrag);
+			Assert.Equal("dao1", Get<UISprite>("RoleSkillBar/1/Role").spriteName);
 			Assert.True(Hand.DragUI("SkillBar/CaoCao", new Vector3(700, 400, 0)));
 			GameObject tip = GameObject.Find("SkillToolTip");
 			Assert.Equal("skill2", tip.GetComponent<SpriteRenderer>().sprite.name);
@@ -91,6 +92,9 @@ namespace Game.Tests
 			Open(() => { PlayerPrefs.SetString("OneDay", "1"); PlayerPrefs.SetString("SinginTime", DateTime.Now.AddDays(-3).ToString("d")); PlayerPrefs.SetInt("SinginNum", 3); Scenes.MonthSignIn(); });
 			Assert.Equal("补签2天\nXX元/次", Get<UILabel>("Singin UI/BuQian/Label").text);
 			Assert.Equal(Color.blue, Get<UIButton>("Singin UI/List/4").defaultColor);
+			Hand.Click("Singin UI/Close");
+			Hand.Wait(0.5f);
+			Assert.Empty(PlayerLoop.Exceptions);
 		}
 
 		[Fact]
