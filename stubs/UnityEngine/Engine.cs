@@ -422,8 +422,9 @@ namespace UnityEngine
 			Each("Update");
 			foreach (var co in routines.ToArray()) if (!co.done && co.lastFrame != frame && Ready(co)) Step(co);
 			Each("LateUpdate");
-			Event.current = Input.guiEvent ?? new Event { type = EventType.Repaint };
-			Each("OnGUI");
+			// As in Unity, OnGUI runs once per event: Layout, the input event if any, then Repaint.
+			foreach (Event e in new[] { new Event { type = EventType.Layout }, Input.guiEvent, new Event { type = EventType.Repaint } })
+				if (e != null) { Event.current = e; Each("OnGUI"); }
 			Input.EndFrame();
 		}
 

@@ -54,7 +54,7 @@ namespace UnityEngine
 		public static void MoveMouse(Vector3 screenPos) { mousePosition = screenPos; PlayerLoop.Frame(); }
 		public static void ReleaseMouse(Vector3 screenPos) { mousePosition = screenPos; up = true; PlayerLoop.Frame(); }
 		public static void PressKey(KeyCode key) { keys.Add(key); PlayerLoop.Frame(); }
-		public static void ClickGUIButton(string text) { guiClick = text; PlayerLoop.Frame(); }
+		public static void ClickGUIButton(string text) { guiClick = text; guiEvent = new Event { type = EventType.MouseUp }; PlayerLoop.Frame(); }
 
 		internal static void Reset() { down = up = nextDown = false; keys.Clear(); guiEvent = null; guiClick = null; }
 		internal static void BeginFrame() { if (guiEvent == null && nextDown) { down = true; nextDown = false; } }
@@ -71,7 +71,7 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		public static bool Button(Rect position, string text) { return Input.guiClick == text; }
+		public static bool Button(Rect position, string text) { return Input.guiClick == text && Event.current.type == EventType.MouseUp; }
 	}
 
 	public static class Screen

@@ -106,7 +106,7 @@ public class xinshou2 : MonoBehaviour {
 		{
 			MouseDouberCheck = true;
 		}
-		else{
+		else if(e.isMouse){
 			MouseDouberCheck = false;
 		}
 	}

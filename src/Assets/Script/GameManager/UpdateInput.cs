@@ -167,7 +167,7 @@ public class UpdateInput : MonoBehaviour {
 		{
 			MouseDouberCheck = true;
 		}
-		else{
+		else if(e.isMouse){
 			MouseDouberCheck = false;
 		}
 	}
