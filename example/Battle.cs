@@ -182,7 +182,7 @@ namespace Example
 			Player.Wait(n * n + 1);
 			for (int i = 0; i < 100000 && PlayerLoop.Objects.Any(o => o.GetComponent<EditorPathFinder>() != null); i++) PlayerLoop.Frame();
 			mgr.saveAllPath(level);
-			return Path.GetFullPath(Application.dataPath + "level_" + level + ".txt");
+			return Path.GetFullPath(Path.Combine(Application.dataPath, "level_" + level + ".txt"));
 		}
 	}
 }

@@ -144,7 +144,9 @@ namespace Example
 			Obj("StartMenu/Camera", typeof(Camera), typeof(AdaptationScreen), typeof(CameraVerC));
 			Obj("StartMenu/UI", typeof(UiVector3C));
 			GameObject panel = Obj("StartMenu/UI/Panel", typeof(weizhi));
-			Obj("StartMenu/Zombie", typeof(ZombieAnimator)).GetComponent<ZombieAnimator>().sprites = new[] { Obj("StartMenu/Zombie/0", typeof(UISprite)), Obj("StartMenu/Zombie/1", typeof(UISprite)) };
+			ZombieAnimator zombie = Obj("StartMenu/Zombie", typeof(ZombieAnimator)).GetComponent<ZombieAnimator>();
+			zombie.sprites = new[] { Obj("StartMenu/Zombie/0", typeof(UISprite)), Obj("StartMenu/Zombie/1", typeof(UISprite)) };
+			zombie.framesPerSecond = 30;
 			ui_PlayAnimation logo = Obj("StartMenu/UI/Panel/Logo", typeof(UISprite), typeof(ui_PlayAnimation)).GetComponent<ui_PlayAnimation>();
 			logo.FrameRate = 10;
 			logo.SpriteNames = new[] { "logo0", "logo1", "logo2" };

@@ -345,11 +345,17 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			string n = routine.GetType().Name;
-			var co = new Coroutine { owner = this, methodName = n.StartsWith("<") ? n.Substring(1, n.IndexOf('>') - 1) : n };
+			var co = new Coroutine { owner = this };
 			co.stack.Push(routine);
 			PlayerLoop.routines.Add(co);
 			PlayerLoop.Step(co);
+			return co;
+		}
+		// As in Unity, StopCoroutine(name) stops only the coroutines started by that name.
+		public Coroutine StartCoroutine(string methodName)
+		{
+			Coroutine co = StartCoroutine((IEnumerator)PlayerLoop.Method(GetType(), methodName).Invoke(this, null));
+			co.methodName = methodName;
 			return co;
 		}
 		public void StopCoroutine(string methodName)

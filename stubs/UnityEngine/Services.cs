@@ -253,14 +253,14 @@ namespace UnityEngine
 		/// <summary>Host side: set once a script called Quit.</summary>
 		public static bool quit { get; internal set; }
 
-		/// <summary>The data folder: setting SANGUO_DATA, else ./data; given with a trailing separator.</summary>
+		/// <summary>The data folder: setting SANGUO_DATA, else ./data; given with no trailing separator, as in Unity.</summary>
 		public static string persistentDataPath
 		{
 			get
 			{
 				string dir = Path.GetFullPath(Environment.GetEnvironmentVariable("SANGUO_DATA") ?? "data");
 				Directory.CreateDirectory(dir);
-				return dir.TrimEnd('/') + "/";
+				return dir.TrimEnd('/');
 			}
 		}
 		public static string dataPath { get { return persistentDataPath; } }
@@ -273,7 +273,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		internal static Dictionary<string, object> cache;
-		static string File { get { return Application.persistentDataPath + "PlayerPrefs.json"; } }
+		static string File { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); } }
 		static Dictionary<string, object> Prefs
 		{
 			get

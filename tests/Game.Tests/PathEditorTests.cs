@@ -41,7 +41,18 @@ namespace Game.Tests
 			Assert.EndsWith("level_1.txt", file);
 			string shipped = Resources.Folder;
 			Resources.Folder = Application.dataPath;
-			try { CheckEveryPath(Paths("level_1")); }
+			try
+			{
+				CheckEveryPath(Paths("level_1"));
+				// In a level of 12 buildings, 1 -> 12 and 11 -> 2 are two paths.
+				var lines = new System.Collections.ArrayList();
+				foreach (int[] ft in new[] { new[] { 1, 12 }, new[] { 11, 2 } })
+					lines.Add(new LinePath { fromBuildingIdx = ft[0], toBuildingIdx = ft[1], pointCount = 1, points = new[] { new Vector3(ft[0], ft[1], 0) } });
+				new PathReaderWriter().Write("level_9.txt", lines);
+				var read = Paths("level_9");
+				Assert.Equal(12, read(1, 12, 0).points[0].y);
+				Assert.Equal(2, read(11, 2, 0).points[0].y);
+			}
 			finally { Resources.Folder = shipped; }
 			Assert.Empty(PlayerLoop.Exceptions);
 		}

@@ -23,6 +23,19 @@ namespace Game.Tests
 			Assert.Single((System.Collections.IEnumerable)Game.Field<object>(back, "m_GuanKaInfo"));
 		}
 
+		public class Holder { public SerializableDictionary<string, int> Empty = new SerializableDictionary<string, int>(); public int Next; }
+
+		[Fact]
+		public void AnEmptySerializableDictionaryReadsBackWithoutTakingTheNextElement()
+		{
+			var xml = new System.Xml.Serialization.XmlSerializer(typeof(Holder));
+			var text = new StringWriter();
+			xml.Serialize(text, new Holder { Next = 7 });
+			Holder back = (Holder)xml.Deserialize(new StringReader(text.ToString()));
+			Assert.Empty(back.Empty);
+			Assert.Equal(7, back.Next);
+		}
+
 		[Fact]
 		public void ASaveHoldingATypeOutsideTheWhitelistIsRefusedAndReplaced()
 		{

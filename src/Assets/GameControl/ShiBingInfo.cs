@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class  ShiBingInfo {
 
-    public ShiBingInfo shibinginfo;
+    public static ShiBingInfo shibinginfo;
     public ShiBingInfo()
     { }
-   public ShiBingInfo inst()
+   public static ShiBingInfo inst()
     {
         if (shibinginfo == null)
         {

@@ -28,7 +28,7 @@ public class FieldReader
             //设置一行字段 顺序列表
             Dictionary<string, string> row = new Dictionary<string, string>();
 
-            for (int j = 0; j < array[i].Length; ++j)
+            for (int j = 0; j < array[i].Length && j < array[0].Length; ++j)
             {
                 //添加每一行数据 字段和对应数值
                 row.Add(array[0][j], array[i][j]);

@@ -33,7 +33,9 @@ public class SerializableDictionary<TKey, TValue>:
     //反序列化xml
     public void ReadXml(System.Xml.XmlReader reader)
     {
+        bool isEmpty = reader.IsEmptyElement;
         reader.Read();
+        if (isEmpty) return;
         XmlSerializer keySer = new XmlSerializer(typeof(TKey));
         XmlSerializer valSer = new XmlSerializer(typeof(TValue));
         while (reader.NodeType != XmlNodeType.EndElement)

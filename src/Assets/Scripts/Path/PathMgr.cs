@@ -31,14 +31,14 @@ class PathMgr
 			int toIdx = lp.toBuildingIdx;
 			int soilderIdx = lp.soilderIdx;
 			
-			string key = fromIdx.ToString() + toIdx.ToString() + soilderIdx.ToString();
+			string key = fromIdx.ToString() + "_" + toIdx.ToString() + "_" + soilderIdx.ToString();
 			mPaths[key] = lp;
 		}
 	}
 	
 	public LinePath getLinePath(int fromBuildIdx, int toBuildIdx, int soilderIdx)
 	{
-		string key = fromBuildIdx.ToString() + toBuildIdx.ToString() + soilderIdx.ToString();
+		string key = fromBuildIdx.ToString() + "_" + toBuildIdx.ToString() + "_" + soilderIdx.ToString();
 		return mPaths[key];
 	}
 }

@@ -9,6 +9,7 @@ public class EditorPathFinderMgr : MonoBehaviour
 
 	public void recordAllPath (int levelNum)
 	{
+		_paths.Clear ();
 		int index = 0;
 		foreach (KeyValuePair<int, GameObject> kv1 in BuildMgr.inst().builds) {
 			foreach (KeyValuePair<int, GameObject> kv2 in BuildMgr.inst().builds) {

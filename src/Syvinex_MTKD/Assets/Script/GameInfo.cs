@@ -11,9 +11,9 @@ public static class GameInfo
     {
 			     
 			if (Application.platform == RuntimePlatform.Android) // android  
-			    m_path = Application.persistentDataPath;  
+			    m_path = Application.persistentDataPath + "/";  
 			else  // mac, pc  
-			    m_path = Application.dataPath; 
+			    m_path = Application.dataPath + "/"; 
 			
         if (System.IO.File.Exists(m_path + "PlayerInfo"))
         {

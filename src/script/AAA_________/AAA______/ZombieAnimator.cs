@@ -6,7 +6,7 @@ public class ZombieAnimator : MonoBehaviour {
  
     // How many frames to display per second.
     public float framesPerSecond ;
-	private int frameCounter;
+	private float frameCounter;
 	// Use this for initialization
 	void Start () {
 			
@@ -14,7 +14,7 @@ public class ZombieAnimator : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		frameCounter ++;
+		frameCounter += Time.deltaTime * framesPerSecond;
 		if(frameCounter <=15)
 		{
 			sprites[0].SetActive(true);

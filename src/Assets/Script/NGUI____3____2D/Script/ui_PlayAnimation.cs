@@ -40,7 +40,7 @@ public class ui_PlayAnimation : MonoBehaviour {
 		//然后回到开启状态，就会调用OnEnable里面的代码再次运作
 		if(playing)
 		{
-			StartCoroutine(PlayAnim());
+			StartCoroutine("PlayAnim");
 		}
 	
 	}
@@ -49,7 +49,7 @@ public class ui_PlayAnimation : MonoBehaviour {
 	public void Play()
 	{
 		playing = true;
-		StartCoroutine(PlayAnim());
+		StartCoroutine("PlayAnim");
 	}
 	IEnumerator PlayAnim()
 	{
