@@ -53,7 +53,7 @@ public class MapCenterKeeper : MonoBehaviour {
 			}
 			//当前移动的距离
 			float deltaTime = speed * Time.deltaTime;
-			nowPosY -= deltaTime;
+			nowPosY += Math.Max(-deltaTime, Math.Min(deltaTime, newPosY - nowPosY));
 			//移动
 			scrollView.SetDragAmount(0.5f,nowPosY,false);
 			//如果移动到可以接受的位置就停下

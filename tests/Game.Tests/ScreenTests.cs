@@ -133,6 +133,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J26_TheOldMapScrollsAtItsSpeedToALevelAboveIt()
+		{
+			Open(() => Application.LoadLevel("level_01"));
+			GameObject.Find("Map/level_01").transform.localPosition = new Vector3(0, -1800, 0);
+			Get<MapCenterKeeper>("Map").setPos("level_01", 1);
+			Hand.Wait(1);
+			Assert.Equal(1 - 250 / 4100f, Get<UIScrollView>("Map").dragAmount.y, 3);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
 		public void J29_ThePoolDemoGetsFreesAndShrinksItsPool()
 		{
 			Open(Scenes.PoolDemo);
