@@ -16,7 +16,7 @@ namespace Game.Tests
 		[ModuleInitializer]
 		internal static void Init() { Environment.SetEnvironmentVariable("SANGUO_DATA", Path.Combine(Path.GetTempPath(), "sanguo-tests-" + Environment.ProcessId)); }
 
-		// PlayerInfo's finalizer writes the save, so the one put aside must not run it later.
+		// PlayerInfo's finalizer writes the save while GameInfo holds it; the one put aside is kept from it too.
 		public static void Fresh()
 		{
 			GC.SuppressFinalize(GameInfo.m_PlayerInfo);

@@ -24,6 +24,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J28_APlayerInfoLeftBehindDoesNotOverwriteTheSave()
+		{
+			Game.Fresh();
+			GameInfo.m_PlayerInfo.m_Gold = 321;
+			GameInfo.SavePlayerInfo();
+			LeaveOneBehind();
+			System.GC.Collect();
+			System.GC.WaitForPendingFinalizers();
+			Assert.Equal(321, Game.Field<int>(Game.LoadedPlayerInfo(), "m_Gold"));
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		static void LeaveOneBehind() { new PlayerInfo(); }
+
+		[Fact]
 		public void ASaveHoldingATypeOutsideTheWhitelistIsRefusedAndReplaced()
 		{
 			Game.Fresh();

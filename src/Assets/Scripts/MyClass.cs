@@ -243,6 +243,8 @@ public class PlayerInfo : SerializableObject
 
     ~PlayerInfo()
     {
+        if (GameInfo.m_PlayerInfo != this)
+            return;
         byte[] datas = GetBytes();
         try
         {
@@ -250,7 +252,7 @@ public class PlayerInfo : SerializableObject
         }
         catch
         {
-            throw new System.Exception("存档失败！");
+            Debug.LogError("存档失败！");
         }
     }
 }
