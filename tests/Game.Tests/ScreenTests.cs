@@ -56,6 +56,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J22_APropBoughtAgainIsCountedAgain()
+		{
+			Game.Fresh();
+			new PlayerMoneyData().Ispayment("Prop", "1", 1);
+			new PlayerMoneyData().Ispayment("Prop", "1", 1);
+			Assert.Equal(2, GameInfo.m_PlayerInfo.m_ShoopBuys["1"]);
+		}
+
+		[Fact]
 		public void J23_DraggingASkillShowsItFollowsTheFingerCastsAndCoolsDownWithItsBonus()
 		{
 			Open(Scenes.SkillDrag);

@@ -326,16 +326,18 @@ public class PlayerMoneyData
         switch (Type)
         {
             case "Skill":
-                GameInfo.m_PlayerInfo.m_HeroInfos.Add(name, name);
+                GameInfo.m_PlayerInfo.m_HeroInfos[name] = name;
                 break;
             case "Soldier":
                 break;
             case "Prop":
-                GameInfo.m_PlayerInfo.m_ShoopBuys.Add(name, num);
+                int count;
+                GameInfo.m_PlayerInfo.m_ShoopBuys.TryGetValue(name, out count);
+                GameInfo.m_PlayerInfo.m_ShoopBuys[name] = count + num;
 
                 break;
             case "Hero":
-                GameInfo.m_PlayerInfo.m_HeroInfos.Add(name, name);
+                GameInfo.m_PlayerInfo.m_HeroInfos[name] = name;
                 break;
 
 
