@@ -129,7 +129,7 @@ public class MyUIButtonMessage : MonoBehaviour {
 		{
 			target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
 			target.SendMessage(functionName1, gameObject, SendMessageOptions.DontRequireReceiver);
-			target.gameObject.SendMessage(functionName2,SkillButton);
+			target.gameObject.SendMessage(functionName2,SkillButton, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }
