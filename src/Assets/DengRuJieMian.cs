@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 
 public class DengRuJieMian : MonoBehaviour {
@@ -13,11 +14,14 @@ public class DengRuJieMian : MonoBehaviour {
 	public GameObject xuanguan;
 	//游戏开始
 	public GameObject anniu;
+	//按键原来的悬停、按下图片
+	Dictionary<UIButton,string[]> sprites=new Dictionary<UIButton,string[]>();
 	// Use this for initialization
 	void Start () {
 		//给每一个UIButton添加监听
 		foreach (UIButton a in DengRuList) {
 			UIEventListener.Get(a.gameObject).onClick=IsClick;		
+			sprites[a]=new string[]{a.hoverSprite,a.pressedSprite};
 		}
 		//如果是游戏内调回到主界面就隐藏自己
 		if(GameOverButton.isUImain==true){
@@ -125,6 +129,8 @@ public class DengRuJieMian : MonoBehaviour {
 		tanban.gameObject.SetActive(false);
 		foreach (UIButton a in DengRuList) {
 			a.gameObject.collider.enabled=true;
+			a.hoverSprite=sprites[a][0];
+			a.pressedSprite=sprites[a][1];
 		}
 	}
 	IEnumerator times(){
