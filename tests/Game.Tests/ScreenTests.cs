@@ -56,6 +56,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J22_APropBoughtAgainIsCountedAgain()
+		{
+			Game.Fresh();
+			new PlayerMoneyData().Ispayment("Prop", "1", 1);
+			new PlayerMoneyData().Ispayment("Prop", "1", 1);
+			Assert.Equal(2, GameInfo.m_PlayerInfo.m_ShoopBuys["1"]);
+		}
+
+		[Fact]
 		public void J23_DraggingASkillShowsItFollowsTheFingerCastsAndCoolsDownWithItsBonus()
 		{
 			Open(Scenes.SkillDrag);
@@ -129,6 +138,17 @@ namespace Game.Tests
 			Hand.Click("Map/level_01/leve_1");
 			Hand.Wait(2.5f);
 			Assert.Equal("leve_1", Application.loadedLevelName);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J26_TheOldMapScrollsAtItsSpeedToALevelAboveIt()
+		{
+			Open(() => Application.LoadLevel("level_01"));
+			GameObject.Find("Map/level_01").transform.localPosition = new Vector3(0, -1800, 0);
+			Get<MapCenterKeeper>("Map").setPos("level_01", 1);
+			Hand.Wait(1);
+			Assert.Equal(1 - 250 / 4100f, Get<UIScrollView>("Map").dragAmount.y, 3);
 			Assert.Empty(PlayerLoop.Exceptions);
 		}
 

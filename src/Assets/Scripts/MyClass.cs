@@ -243,6 +243,8 @@ public class PlayerInfo : SerializableObject
 
     ~PlayerInfo()
     {
+        if (GameInfo.m_PlayerInfo != this)
+            return;
         byte[] datas = GetBytes();
         try
         {
@@ -250,7 +252,7 @@ public class PlayerInfo : SerializableObject
         }
         catch
         {
-            throw new System.Exception("存档失败！");
+            Debug.LogError("存档失败！");
         }
     }
 }
@@ -324,16 +326,18 @@ public class PlayerMoneyData
         switch (Type)
         {
             case "Skill":
-                GameInfo.m_PlayerInfo.m_HeroInfos.Add(name, name);
+                GameInfo.m_PlayerInfo.m_HeroInfos[name] = name;
                 break;
             case "Soldier":
                 break;
             case "Prop":
-                GameInfo.m_PlayerInfo.m_ShoopBuys.Add(name, num);
+                int count;
+                GameInfo.m_PlayerInfo.m_ShoopBuys.TryGetValue(name, out count);
+                GameInfo.m_PlayerInfo.m_ShoopBuys[name] = count + num;
 
                 break;
             case "Hero":
-                GameInfo.m_PlayerInfo.m_HeroInfos.Add(name, name);
+                GameInfo.m_PlayerInfo.m_HeroInfos[name] = name;
                 break;
 
 
