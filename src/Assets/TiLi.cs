@@ -80,13 +80,13 @@ public class TiLi : MonoBehaviour
             PlayerPrefs.SetInt("Tilinum", 5);
         }
         dt = System.Convert.ToDateTime(time1);
-        //判断体力是否大于等于5,如果小于就用现在的时间减去之前存储的时间得出时间差，用时间差除以HuiFuShijian得出通过了多少个HuiFuShijian的时间然后用这个值乘以设定的TiLiui得出一共有多少体力
+        //判断体力是否大于等于5,如果小于就用现在的时间减去之前存储的时间得出时间差，用时间差除以HuiFuShijian得出通过了多少个HuiFuShijian的时间然后用这个值乘以设定的TiLiui加上现有体力得出一共有多少体力
         if (PlayerPrefs.GetInt("Tilinum") < 5)
         {
             System.TimeSpan olp = nowdt - dt;
             if (olp.TotalMinutes > HuiFuShijian)
             {
-                TiLinum = (int)( (float)olp.TotalMinutes / HuiFuShijian);
+                TiLinum = PlayerPrefs.GetInt("Tilinum") + (int)( (float)olp.TotalMinutes / HuiFuShijian);
                 if (TiLinum > 5)
                 {
                     TiLinum = TiLiShangXian;
@@ -130,10 +130,12 @@ public class TiLi : MonoBehaviour
         else if (PlayerPrefs.GetInt("Tilinum") < 5)
         {
             //计算时间差
+            dt = System.Convert.ToDateTime(PlayerPrefs.GetString("tilitime"));
+            nowdt = System.DateTime.Now;
             System.TimeSpan olp = nowdt - dt;
             if (olp.TotalMinutes > HuiFuShijian)
             {
-                TiLinum = (int)((float)olp.TotalMinutes / HuiFuShijian);
+                TiLinum = PlayerPrefs.GetInt("Tilinum") + (int)((float)olp.TotalMinutes / HuiFuShijian);
                 if (TiLinum> 5)
                 {
                     TiLinum = TiLiShangXian;

@@ -149,6 +149,15 @@ namespace Game.Tests
 			Assert.Equal(0, Game.Field<int>(Game.LoadedPlayerInfo(), "m_Gold"));
 			Click("GongNeng/TiLi/tili");
 			Assert.True(Shown("jinbibuzhu") && !Shown("buytili"));
+
+			// 3 stamina and one interval gone: one more, kept; another interval while the menu stays open: one more.
+			PlayerPrefs.SetInt("Tilinum", 3);
+			PlayerPrefs.SetString("tilitime", DateTime.Now.AddMinutes(-11).ToString());
+			Reload();
+			Assert.Equal(4, PlayerPrefs.GetInt("Tilinum"));
+			PlayerPrefs.SetString("tilitime", DateTime.Now.AddMinutes(-11).ToString());
+			Player.Wait(0.1f);
+			Assert.Equal("5/5", Text("GongNeng/TiLi/tilishuzi"));
 			Assert.Empty(PlayerLoop.Exceptions);
 		}
 
