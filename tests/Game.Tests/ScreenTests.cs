@@ -83,6 +83,9 @@ namespace Game.Tests
 			Assert.Equal(4, PlayerPrefs.GetInt("SinginNum"));
 			Assert.Equal(DateTime.Now.ToString("d"), PlayerPrefs.GetString("SinginTime"));
 			Assert.Null(GameObject.Find("Singin UI/BuQian"));
+			Scenes.Start(); Scenes.MonthSignIn(); PlayerLoop.Frame(); // opened again the same day
+			Assert.Equal(4, PlayerPrefs.GetInt("SinginNum"));
+			Assert.Equal(Color.blue, Get<UIButton>("Singin UI/List/4").defaultColor);
 			Assert.Empty(PlayerLoop.Exceptions);
 		}
 
@@ -94,6 +97,11 @@ namespace Game.Tests
 			Assert.Equal(Color.blue, Get<UIButton>("Singin UI/List/4").defaultColor);
 			Hand.Click("Singin UI/Close");
 			Hand.Wait(0.5f);
+			Assert.Empty(PlayerLoop.Exceptions);
+
+			// Days missed after the last day (28): the card starts over, as on the day after it.
+			Open(() => { PlayerPrefs.SetString("OneDay", "1"); PlayerPrefs.SetString("SinginTime", DateTime.Now.AddDays(-3).ToString("d")); PlayerPrefs.SetInt("SinginNum", 28); Scenes.MonthSignIn(); });
+			Assert.Equal(Color.blue, Get<UIButton>("Singin UI/List/0").defaultColor);
 			Assert.Empty(PlayerLoop.Exceptions);
 		}
 

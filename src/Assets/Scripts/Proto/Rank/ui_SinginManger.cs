@@ -66,13 +66,16 @@ public class ui_SinginManger : MonoBehaviour {
 				}
 			}
 			else if(t == "00:00:00"){
-				FirstSingin();
+				GetReward(SinginNum);
 			}
-			else{
+			else if(SinginNum < 28){
 				ShortSign(t);
 				PlayerPrefs.SetString("SinginTime", NowSignInDay);
 				SinginNum++;
 				GetReward(SinginNum);
+			}
+			else {
+				FirstSingin();
 			}
 		}
 		else{
