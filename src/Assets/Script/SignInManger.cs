@@ -77,8 +77,8 @@ public class SignInManger : MonoBehaviour {
 	public void DuanQian()
 	{
 		NowSignInDay = System.DateTime.Now.ToString ("d");
-		UserInfo.GetInstance ().SetUserInfo ("SingInDay", NowSignInDay);
-		UserInfo.GetInstance ().SetUserInfo ("Fulltime", 1);
+		UserInfo.GetInstance ().SetUserInfo ("SingInDay", System.DateTime.Now.AddDays (-1).ToString ("d"));
+		UserInfo.GetInstance ().SetUserInfo ("Fulltime", 0);
 		UserInfo.GetInstance ().SetUserInfo ("InitsSignIn", "false");
 		SignInDay = 1;
 		SignInObj [0].SetActive (true);
