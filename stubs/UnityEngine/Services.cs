@@ -347,6 +347,8 @@ namespace UnityEngine
 			try { text = client.GetStringAsync(u.Uri).Result; }
 			catch (Exception e) { error = e.GetBaseException().Message; }
 		}
+		// As Unity's: UTF-8, %XX for the reserved characters, a space as '+'.
+		public static string EscapeURL(string s) { return System.Net.WebUtility.UrlEncode(s); }
 	}
 
 	public static class Debug

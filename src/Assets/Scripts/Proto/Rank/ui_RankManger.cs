@@ -47,7 +47,7 @@ public class ui_RankManger : MonoBehaviour {
 					break;
 
 					case "Iocn":
-					if(jsonData["players"][i]["id"].ToString() == PlayerPrefs.GetString("PlayerId")){
+					if(jsonData["players"][i]["id"].ToString() == PlayerPrefs.GetInt("id").ToString()){
 						UISprite iocn = tran.GetComponent<UISprite>();
 						iocn.color = Color.red;
 					}
@@ -114,8 +114,9 @@ public class ui_RankManger : MonoBehaviour {
 		string name = PlayerPrefs.GetString("name", "uname");
 		int score = PlayerPrefs.GetInt("score", 0);
 		int id = PlayerPrefs.GetInt("id", -1);
-		WWW twww = new WWW("http://203.0.113.10:8088/sanxiao/phb.php?rlt="+score+"&name="+name+"&id="+id);
+		WWW twww = new WWW("http://203.0.113.10:8088/sanxiao/phb.php?rlt="+score+"&name="+WWW.EscapeURL(name)+"&id="+id);
 		yield return twww;
+		if(!string.IsNullOrEmpty(twww.error)) yield break;
         jsonData = JsonMapper.ToObject(twww.text.Trim());
 		PlayerPrefs.SetInt("id", int.Parse(jsonData["id"].ToString()));
 		ShowData();
