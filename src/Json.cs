@@ -13,9 +13,10 @@ public class Json : MonoBehaviour {
         WWW twww = new WWW("http://203.0.113.10:8088/football/up_phb_2.php?id=-1&rlt=4&page=0&name=player1");
         // 读取返回数据
         yield return twww;
+        if (!string.IsNullOrEmpty(twww.error)) yield break;
         JsonData tJd = JsonMapper.ToObject(twww.text.Trim());
         Debug.Log(tJd["rlt"]);
-        Debug.Log(tJd["players"][0]["name"]);
+        if (tJd["players"].Count > 0) Debug.Log(tJd["players"][0]["name"]);
     }
 	// Update is called once per frame
 	void Update () {
