@@ -40,6 +40,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J12_ACampThatFilledUpGrowsAtItsFullRateAgain()
+		{
+			Battle(1);
+			GameInfo.m_PlayerInfo.m_JianZhuInfo["LIFE"] = 2; // the upgrade tree's bonus: 3 soldiers a tick
+			Globe.loadScene("leve_1");
+			Player.Wait(6.5f); // 10, 13, 16, 19, and the last one to the cap
+			BuildControl camp = Player.Building(0);
+			Assert.Equal(20, camp.soilderNum);
+			Player.Drag(0, 1);
+			Player.Wait(3);
+			int n = camp.soilderNum;
+			Player.Wait(2);
+			Assert.Equal(n + 6, camp.soilderNum);
+		}
+
+		[Fact]
 		public void J13_DragFromTheOwnCampCapturesTheNeutralCamp_FromAnotherCampNothing()
 		{
 			Battle(1);
@@ -56,6 +72,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J13_ATowerWithEightSoldiersSendsThemAll()
+		{
+			Battle(4);
+			BuildControl camp = Player.Building(0), tower = Player.Building(1);
+			camp.sendSoilder(1, Vector3.Distance(camp.transform.position, tower.transform.position), 3);
+			Player.Wait(12);
+			Assert.Equal(8, tower.soilderNum);
+			Player.Drag(1, 0);
+			Player.Wait(1);
+			Assert.Equal(0, tower.soilderNum);
+		}
+
+		[Fact]
 		public void J14_DoubleClickPaysTheSoldiersAndLevelsUpAfterTheUpgradeTime()
 		{
 			Battle(1);
@@ -68,6 +97,22 @@ namespace Game.Tests
 			Assert.Equal(1, camp.buildLvl);
 			Assert.Equal(next.FL, camp.maxSoilderNum);
 			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J14_AnUpgradeDoneDuringTheSpeedUpKeepsTheUsualRateAfterIt()
+		{
+			Battle(1);
+			Player.Wait(10);
+			BuildControl camp = Player.Building(0);
+			Player.DoubleClick(0);
+			Player.Wait(1);
+			Assert.True(Player.Click(P + "Skill/Skill1"));
+			Player.Wait(6); // the upgrade ends within the speed-up, then the speed-up ends
+			Assert.Equal(1, camp.buildLvl);
+			int n = camp.soilderNum;
+			Player.Wait(6);
+			Assert.Equal(n + 6, camp.soilderNum); // a soldier a second, as before the speed-up
 		}
 
 		[Fact]
@@ -88,7 +133,24 @@ namespace Game.Tests
 			Assert.Equal(shot.Count, arrows.Count); // each soldier the tower engages gets its arrow
 			Assert.DoesNotContain(shot, s => s.gameObject.activeSelf); // and none is left standing
 			Assert.True(Player.Building(3).soilderNum < 15); // of the 20 sent, 5 fight the guard: fewer reach it
+			Assert.Equal(0, SoldiersGlobalTools.m_thePool.UsingCount); // every soldier back in the pool
 			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
+		public void J15_ATowerUpgradeAskedTwiceIsPaidAndDoneOnce()
+		{
+			Battle(4);
+			Player.Wait(10);
+			Player.Drag(0, 1);
+			Player.Wait(20);
+			BuildControl tower = Player.Building(1);
+			int n = tower.soilderNum, cost = (int)JianTaList.inst().GetJianTaList(1)[4];
+			tower.jianTashengji();
+			tower.jianTashengji(); // the AI asks again before the first upgrade is done
+			Player.Wait(JianTaList.inst().GetJianTaList(1)[5]);
+			Assert.Equal(1, tower.buildLvl);
+			Assert.Equal(n - cost, tower.soilderNum);
 		}
 
 		[Fact]
@@ -157,6 +219,7 @@ namespace Game.Tests
 			Player.Click(P + "Stop/Image Button");
 			Player.Click(P + "ZanTing/ZanTing/chongxin");
 			Assert.True(GameObject.Find(P + " buytili") != null);
+			Assert.NotNull(GameObject.Find(P + "Stop/Image Button")); // not restarted: the battle goes on
 			Assert.Equal("leve_1", Application.loadedLevelName);
 			Player.Click(P + "ZanTing/ZanTing/daguan");
 			Player.Wait(1.5f);

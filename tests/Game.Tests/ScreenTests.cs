@@ -105,6 +105,15 @@ namespace Game.Tests
 			Assert.Equal("1.0.3", Get<UILabel>("StartMenu/BanBen").text);
 			Assert.Equal(0.4f, Get<Camera>("StartMenu/Camera").rect.width, 3);
 			Assert.True(GameObject.Find("StartMenu/Camera").transform.position == new Vector3(10, 0, 0));
+			GameObject wide = new GameObject("WideCamera"); // a camera fit to an 800x480 design, wider than the 960x640 screen
+			wide.SetActive(false);
+			Camera cam = wide.AddComponent<Camera>();
+			AdaptationScreen fit = wide.AddComponent<AdaptationScreen>();
+			fit.ScreenWidth = 800;
+			fit.ScreenHight = 480;
+			wide.SetActive(true);
+			Assert.Equal(5 * (800 / 480f) / 1.5f, cam.orthographicSize, 3); // the design's width across the screen
+			Assert.Equal(1, cam.rect.height, 3);
 			Assert.True(GameObject.Find("StartMenu/UI/Panel").transform.localPosition == Vector3.zero);
 			Hand.Wait(0.4f);
 			Assert.Equal("logo2", Get<UISprite>("StartMenu/UI/Panel/Logo").spriteName);

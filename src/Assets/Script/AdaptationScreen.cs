@@ -35,7 +35,7 @@ public class AdaptationScreen : MonoBehaviour {
 			//调整视口orthographicSize 
 			thisCamera.orthographicSize = (OrihegithOrWidth / realHegithOrWidth) * OrighSize;
 			//调整视口
-			thisCamera.rect = new Rect (0.0f, (1.0f - (realHegithOrWidth / OrihegithOrWidth)) / 2.0f, 1, realHegithOrWidth / OrihegithOrWidth);
+			thisCamera.rect = new Rect (0.0f, 0.0f, 1, 1);
 		}
 
 	}

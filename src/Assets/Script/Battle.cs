@@ -81,7 +81,7 @@ public class Battle : MonoBehaviour
 				else
 				{
 					StartCoroutine (ReturnPool (m_target, m_transform));
-					break;
+					yield break;
 				}
 			}
 		}

@@ -125,9 +125,9 @@ public class BuildControl : MonoBehaviour
 								if (times >= soiderTime) {
 										times = 0;
 										if (soilderNum + soilderAddSpeed >= maxSoilderNum) {
-												soilderAddSpeed = maxSoilderNum - soilderNum;
-												soilderNum += soilderAddSpeed;
-												ShiBingShuLiang.inst ().SetAddSBNum (country, soilderAddSpeed);
+												int num = maxSoilderNum - soilderNum;
+												soilderNum += num;
+												ShiBingShuLiang.inst ().SetAddSBNum (country, num);
 												Powerstrip.ShoeSoiderStrip ();
 										} else {
 												soilderNum += soilderAddSpeed;
@@ -257,11 +257,9 @@ public class BuildControl : MonoBehaviour
 										Isdie = true;
 								
 										ShiBingShuLiang.inst ().SetAddSBNum (country, -soilderNum);
-										if (VictoryOrDefeat.inst ().SetAddCountry (country, -1) && VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1)) {
+										if (VictoryOrDefeat.inst ().SetAddCountry (country, -1) & VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1)) {
 												GameManger.inst ().RecorBuildNum (country, 1);
 										} else {
-												VictoryOrDefeat.inst ().SetAddCountry (country, -1);
-												VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1);
 												GameManger.inst ().RecorBuildNum (country, 1);
 										}
 										if(music.isPlaying)
@@ -304,11 +302,9 @@ public class BuildControl : MonoBehaviour
 						
 												soilderNum = 0;
 												jishu = Numx;
-												if (VictoryOrDefeat.inst ().SetAddCountry (country, -1) && VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1)) {
+												if (VictoryOrDefeat.inst ().SetAddCountry (country, -1) & VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1)) {
 														GameManger.inst ().RecorBuildNum (country, 1);
 												} else {
-														VictoryOrDefeat.inst ().SetAddCountry (country, -1);
-														VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1);
 														GameManger.inst ().RecorBuildNum (country, 1);
 												}
 												jiluqi = country;
@@ -354,7 +350,7 @@ public class BuildControl : MonoBehaviour
 								toBuildIdx = int.Parse (td [0]);
 								distance = float.Parse (td [1]);
 								Queue --;
-								if (soilderNum  - 8> 0) {
+								if (soilderNum  - 8>= 0) {
 										_sendSoilderImp (0.0f, toBuildIdx, 8, distance);
 										nowSoilderNum -= 8;
 										soilderNum -= 8;
@@ -474,7 +470,7 @@ public class BuildControl : MonoBehaviour
 		}
 		public int jianTashengji ()
 		{
-		if (IsAttackHalo && buildLvl < 3) {
+		if (IsAttackHalo && buildLvl < 3 && LvUp) {
 						List<float> num = JianTaList.inst ().GetJianTaList (buildLvl + 1);
 						UpgradeCost = (int)num [4];
 						if (buildLvl < 3 && soilderNum >= UpgradeCost) {
@@ -598,7 +594,7 @@ public class BuildControl : MonoBehaviour
 				yield return new WaitForSeconds (sec);
 				SkillOne = false;
 				sendSoilderInterTime = 0.8f;
-				soiderTime = soiderTime * 2;
+				soiderTime = BuildDataManger.inst ().GetJianZhuData (buildLvl).SZCD;
 				
 		}
 		//1 生成泡泡

@@ -117,9 +117,9 @@ public class UIManger : MonoBehaviour
                 }
                 break;
             case "chongxin":
-                GameEvent.inst().GameOver = true;
                 if (PlayerPrefs.GetInt("Tilinum") > 0)
                 {
+                    GameEvent.inst().GameOver = true;
 
                     PlayerPrefs.SetInt("Tilinum", PlayerPrefs.GetInt("Tilinum") - 1);
                     Globe.loadScene(Application.loadedLevelName);
