@@ -218,7 +218,7 @@ public class SoilderControl : MonoBehaviour {
         }
 
        yield return new WaitForSeconds(sec);
-       sequence.timeScale =0.9f;
+       sequence.timeScale =1;
        isSkill = false;
     }
 

@@ -45,7 +45,7 @@ public class  GameManger  {
         {
             GameWin(EnemyNum, "lose");
         }
-       if(VictoryOrDefeat.inst().BuildCountry.ContainsKey(4))
+       else if(VictoryOrDefeat.inst().BuildCountry.ContainsKey(4))
        {
            if(EnemyNum- ( VictoryOrDefeat.inst().BuildCountry[0]+ VictoryOrDefeat.inst().BuildCountry[4])==0)
            {

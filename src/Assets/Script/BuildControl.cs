@@ -195,7 +195,7 @@ public class BuildControl : MonoBehaviour
 		//士兵派遣
 		public void sendSoilder (int toBuildIdx, float distance, int num)
 		{
-				string sBuild = toBuildIdx.ToString () + "," + distance.ToString ();
+				string sBuild = toBuildIdx.ToString () + "," + distance.ToString (System.Globalization.CultureInfo.InvariantCulture);
 				if (!buidList.Contains (sBuild)) {
 						buidList.Add (sBuild);
 				}
@@ -348,7 +348,7 @@ public class BuildControl : MonoBehaviour
 						foreach (string v in buidList) {
 								string[] td = v.Split (",".ToCharArray ());
 								toBuildIdx = int.Parse (td [0]);
-								distance = float.Parse (td [1]);
+								distance = float.Parse (td [1], System.Globalization.CultureInfo.InvariantCulture);
 								Queue --;
 								if (soilderNum  - 8>= 0) {
 										_sendSoilderImp (0.0f, toBuildIdx, 8, distance);
@@ -360,7 +360,7 @@ public class BuildControl : MonoBehaviour
 						foreach (string v in buidList) {
 								string[] td = v.Split (",".ToCharArray ());
 								toBuildIdx = int.Parse (td [0]);
-								distance = float.Parse (td [1]);
+								distance = float.Parse (td [1], System.Globalization.CultureInfo.InvariantCulture);
 								if (Remainder > 0 && soilderNum - Remainder >= 0) {
 										_sendSoilderImp (0.0f, toBuildIdx, Remainder, distance);
 										nowSoilderNum -= Remainder;

@@ -194,8 +194,14 @@ public class UIManger : MonoBehaviour
                         AudioListener.volume = 0;
 
                     }
-                    skillOne.gameObject.collider.enabled = true;
-                    skilltwo.gameObject.collider.enabled = true;
+                    if (skillOne1.fillAmount == 0)
+                    {
+                        skillOne.gameObject.collider.enabled = true;
+                    }
+                    if (skillTwo1.fillAmount == 0)
+                    {
+                        skilltwo.gameObject.collider.enabled = true;
+                    }
 
 
                     IsStop = false;
