@@ -117,9 +117,9 @@ public class UIManger : MonoBehaviour
                 }
                 break;
             case "chongxin":
-                GameEvent.inst().GameOver = true;
                 if (PlayerPrefs.GetInt("Tilinum") > 0)
                 {
+                    GameEvent.inst().GameOver = true;
 
                     PlayerPrefs.SetInt("Tilinum", PlayerPrefs.GetInt("Tilinum") - 1);
                     Globe.loadScene(Application.loadedLevelName);
@@ -194,8 +194,14 @@ public class UIManger : MonoBehaviour
                         AudioListener.volume = 0;
 
                     }
-                    skillOne.gameObject.collider.enabled = true;
-                    skilltwo.gameObject.collider.enabled = true;
+                    if (skillOne1.fillAmount == 0)
+                    {
+                        skillOne.gameObject.collider.enabled = true;
+                    }
+                    if (skillTwo1.fillAmount == 0)
+                    {
+                        skilltwo.gameObject.collider.enabled = true;
+                    }
 
 
                     IsStop = false;
