@@ -257,9 +257,11 @@ public class BuildControl : MonoBehaviour
 										Isdie = true;
 								
 										ShiBingShuLiang.inst ().SetAddSBNum (country, -soilderNum);
-										if (VictoryOrDefeat.inst ().SetAddCountry (country, -1) & VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1)) {
+										if (VictoryOrDefeat.inst ().SetAddCountry (country, -1) && VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1)) {
 												GameManger.inst ().RecorBuildNum (country, 1);
 										} else {
+												VictoryOrDefeat.inst ().SetAddCountry (country, -1);
+												VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1);
 												GameManger.inst ().RecorBuildNum (country, 1);
 										}
 										if(music.isPlaying)
@@ -302,9 +304,11 @@ public class BuildControl : MonoBehaviour
 						
 												soilderNum = 0;
 												jishu = Numx;
-												if (VictoryOrDefeat.inst ().SetAddCountry (country, -1) & VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1)) {
+												if (VictoryOrDefeat.inst ().SetAddCountry (country, -1) && VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1)) {
 														GameManger.inst ().RecorBuildNum (country, 1);
 												} else {
+														VictoryOrDefeat.inst ().SetAddCountry (country, -1);
+														VictoryOrDefeat.inst ().SetAddCountry (sc.country, 1);
 														GameManger.inst ().RecorBuildNum (country, 1);
 												}
 												jiluqi = country;
