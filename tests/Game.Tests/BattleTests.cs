@@ -102,6 +102,31 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J16_WithNoNeutralCampLeftTheAIAttacksFromACampByThatCampsOwnSoldiers()
+		{
+			Battle(4); // before the tutorial is done the AI makes no move of its own: its attack is called here
+			Player.Wait(10);
+			Player.Drag(0, 2);
+			Player.Wait(25);
+			Player.Drag(0, 3);
+			Player.Drag(2, 3);
+			Player.Wait(20);
+			Assert.Equal(new[] { 0, 0 }, new[] { 2, 3 }.Select(i => Player.Building(i).country));
+			Player.Building(3).soilderNum = 2;
+			Player.Building(4).soilderNum = 15; // red, the camp the attack draws
+			Player.Building(5).soilderNum = 29; // blue, the strongest
+			GameObject.Find("GameMgr").GetComponent<UpdateInput>().ai.ChuJi(AI.GONGJI);
+			var sent = new System.Collections.Generic.HashSet<SoilderControl>();
+			for (int i = 0; i < 60; i++)
+			{
+				PlayerLoop.Frame();
+				sent.UnionWith(PlayerLoop.Objects.Select(o => o.GetComponent<SoilderControl>()).Where(s => s != null && s.gameObject.activeSelf && s.country == 1));
+			}
+			Assert.Equal(15, sent.Count); // red's 15 against camp 3's 2: all of them (blue's 29 would call for 12)
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+
+		[Fact]
 		public void J17_SpeedUpWithCoolDownAndGold_ShieldOnAChosenCamp()
 		{
 			Battle(1);
@@ -110,6 +135,9 @@ namespace Game.Tests
 			Player.Tap(0);
 			GameObject shield = Player.Building(0).transform.Find("Duipai").gameObject;
 			Assert.True(shield.activeSelf);
+			Player.Drag(0, 1);
+			Player.Wait(0.5f);
+			Assert.All(PlayerLoop.Objects.Select(o => o.GetComponent<SoilderControl>()).Where(s => s != null && s.gameObject.activeSelf), s => Assert.False(s.isSkill)); // the shield speeds no one up
 			BuildControl enemy = Player.Building(2);
 			enemy.sendSoilder(0, Vector3.Distance(enemy.transform.position, Player.Building(0).transform.position), 3);
 			Player.Wait(30);
@@ -130,6 +158,27 @@ namespace Game.Tests
 			GameInfo.m_PlayerInfo.m_Gold = 600;
 			Assert.True(Player.Click(P + "Skill/Skill1"));
 			Assert.Equal(100, GameInfo.m_PlayerInfo.m_Gold);
+			Assert.True(Player.Click(P + "Skill/Skill2")); // both at once: each counts its own time
+			Player.Tap(0);
+			Player.Wait(1);
+			Assert.Equal(new[] { "3", "8" }, new[] { "1", "2" }.Select(n => Player.Labels()[P + "Skill/Skill" + n + "/Label"]));
+
+			Player.Wait(32);
+			Assert.True(Player.Click(P + "Skill/Skill1")); // 100 gold: refused, the shop offered
+			Assert.True(GameTime.Pause);
+			Assert.True(Player.Click(P + "ZanTing/ZanTing/Jixu"));
+			GameInfo.m_PlayerInfo.m_Gold = 1000;
+			Assert.True(Player.Click(P + "Skill/Skill1")); // at the price the label showed
+			Assert.Equal(0, GameInfo.m_PlayerInfo.m_Gold);
+			Assert.Equal("1500", Player.Labels()[P + "Skill/cishu1"]);
+			Player.Wait(8);
+			Assert.Equal("500", Player.Labels()[P + "Skill/cishu2"]);
+			Assert.True(Player.Click(P + "Skill/Skill2")); // no gold: refused
+			Assert.True(Player.Click(P + "ZanTing/ZanTing/Jixu"));
+			GameInfo.m_PlayerInfo.m_Gold = 500;
+			Assert.True(Player.Click(P + "Skill/Skill2"));
+			Assert.Equal(0, GameInfo.m_PlayerInfo.m_Gold);
+			Assert.Equal("1000", Player.Labels()[P + "Skill/cishu2"]);
 			Player.Wait(6);
 			Assert.Empty(PlayerLoop.Exceptions);
 		}

@@ -259,6 +259,14 @@ namespace Game.Tests
 			Assert.Equal(0, p.m_Gold);
 			Assert.Equal(1f, p.m_SoliderInfo["HP"]);
 			Assert.Empty(p.m_SkillShopDis);
+
+			Click("SkillUplv/Buy");
+			Click("SkillUplv/ChongZhi");
+			Click("SkillUplv/ChongZhiTiShi/OK"); // no gold left: nothing reset, nothing paid
+			Assert.Equal(0, p.m_Gold);
+			Assert.Equal(2, p.m_Star);
+			Assert.Equal(2f, p.m_SoliderInfo["HP"]);
+			Assert.False(Shown("SkillUplv/ChongZhiTiShi"));
 			Assert.Empty(PlayerLoop.Exceptions);
 		}
 	}

@@ -71,6 +71,15 @@ namespace Game.Tests
 			Assert.False(GameObject.Find("SkillBar/CaoCao").collider.enabled);
 			Hand.Wait(0.3f);
 			Assert.True(GameObject.Find("SkillBar/CaoCao").collider.enabled);
+
+			SkillManger1 manger = Get<SkillManger1>("SkillManger");
+			manger.SetAISkill("zhouyu", "1");
+			Hand.Wait(0.1f);
+			Assert.Equal("skill5", tip.GetComponent<SpriteRenderer>().sprite.name);
+			Assert.Equal("null", manger.SkillName); // a rival's skill is cast once, not every frame
+			manger.SetAISkill("caocao", "1");
+			Hand.Wait(0.1f);
+			Assert.Equal("skill2", tip.GetComponent<SpriteRenderer>().sprite.name);
 			Assert.Empty(PlayerLoop.Exceptions);
 		}
 

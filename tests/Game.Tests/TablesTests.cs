@@ -50,7 +50,7 @@ namespace Game.Tests
 			Assert.Equal(shop.values.Count, LoadSkillData.inst().skillList.Count);
 
 			HeroExclusiveSkills.inst().init();
-			Assert.Equal("马超", HeroExclusiveSkills.inst().GetHeroSkill("").Name);
+			Assert.Equal(new[] { "孙尚香", "马超", "yuejian" }, new[] { HeroExclusiveSkills.inst().GetHeroSkill("孙尚香").Name, HeroExclusiveSkills.inst().GetHeroSkill("马超").Name, HeroExclusiveSkills.inst().GetHeroSkill("周瑜").SkillOne });
 			var heroes = new MyFieldReader();
 			heroes.LoadData("YingxiongSkill");
 			Assert.Equal(6, heroes.GetField("孙尚香").Count);

@@ -13,11 +13,13 @@ public class ChongZhiJiNeng : MonoBehaviour {
 		UIEventListener.Get(No.gameObject).onClick=IsNO;
 	}
 	public void IsOk(GameObject go){
-		//扣除金币
-		GameInfo.m_PlayerInfo.m_Gold-=100;
-		//重置技能
-		JNlist.OnChongZhi();
-		money.SetMoney();
+		if(GameInfo.m_PlayerInfo.m_Gold>=100){
+			//扣除金币
+			GameInfo.m_PlayerInfo.m_Gold-=100;
+			//重置技能
+			JNlist.OnChongZhi();
+			money.SetMoney();
+		}
 		gameObject.SetActive(false);
 	}
 	public void IsNO(GameObject go){

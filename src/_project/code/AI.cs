@@ -651,11 +651,11 @@ public class AI : MonoBehaviour
 						{
 							BuildControl oo = getNearBuild(Ailist[keyList[ch]],Ailist[keyList[ch]].buildIdx, Ailist[keyList[ch]].country,Ailist[keyList[ch]].soilderNum,GONGJI);
 							float dd = Vector3.Distance(Ailist[keyList[ch]].transform.position,oo.transform.position);
-							if(i-oo.soilderNum > 1 && i-oo.soilderNum <=20 )
+							if(Ailist[keyList[ch]].soilderNum-oo.soilderNum > 1 && Ailist[keyList[ch]].soilderNum-oo.soilderNum <=20 )
 							{
-								Ailist[keyList[ch]].sendSoilder(oo.buildIdx,dd,i);
+								Ailist[keyList[ch]].sendSoilder(oo.buildIdx,dd,Ailist[keyList[ch]].soilderNum);
 								break;
-							}else if(i-oo.soilderNum>20)
+							}else if(Ailist[keyList[ch]].soilderNum-oo.soilderNum>20)
 							{
 								Ailist[keyList[ch]].sendSoilder(oo.buildIdx,dd,(oo.soilderNum+10));
 								break;

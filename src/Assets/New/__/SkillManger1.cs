@@ -47,6 +47,8 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
+                    KaiGuan = true;
+                    SkillName = NULL;
                 }
                 break ;
             }
@@ -62,6 +64,8 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
+                    KaiGuan = true;
+                    SkillName = NULL;
                 }
                 break;
             }
@@ -77,6 +81,8 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
+                    KaiGuan = true;
+                    SkillName = NULL;
                 }
                 break;
             }
@@ -92,6 +98,8 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
+                    KaiGuan = true;
+                    SkillName = NULL;
                 }
                 break;
             }
@@ -107,6 +115,8 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
+                    KaiGuan = true;
+                    SkillName = NULL;
                 }
                 break;
             }
@@ -122,6 +132,8 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
+                    KaiGuan = true;
+                    SkillName = NULL;
                 }
                 break;
             }

@@ -30,7 +30,6 @@ public class HeroExclusiveSkills  {
 	#region 返回对应技能属性
 
 	public HeroSkillInfo GetHeroSkill(string Name){
-		Name = "马超";
 		HeroSkillInfo Herolist;
 		Herolist = new HeroSkillInfo();
 		

@@ -68,8 +68,11 @@ public class SkillButtonControl : MonoBehaviour {
 	{
 		Button.isEnabled = false;
 		SkillIsOk = true;
-		SkillTimeOne.skillTime = Bufftime;
-		SkillTimeOne.isok = SkillIsOk;
+		if(gameObject.name == "Skill1")
+		{
+			SkillTimeOne.skillTime = Bufftime;
+			SkillTimeOne.isok = SkillIsOk;
+		}
 		bufftime = Bufftime;
 		CDIcon.fillAmount = 1;
 		
@@ -84,8 +87,11 @@ public class SkillButtonControl : MonoBehaviour {
 
 		if(SkillIsOk)
 		{
-			SkillTimeOne.skillTime -= Time.deltaTime * 1;
-			bufftime = SkillTimeOne.skillTime;
+			bufftime -= Time.deltaTime * 1;
+			if(gameObject.name == "Skill1")
+			{
+				SkillTimeOne.skillTime = bufftime;
+			}
 			tt.text = ((int)bufftime).ToString();
 		
 
@@ -93,7 +99,10 @@ public class SkillButtonControl : MonoBehaviour {
 			{
 				tt.text = string.Empty;
 				SkillIsOk = false;
-				SkillTimeOne.isok = SkillIsOk;
+				if(gameObject.name == "Skill1")
+				{
+					SkillTimeOne.isok = SkillIsOk;
+				}
 				bufftime = 0;
 			}
 		}

@@ -137,6 +137,7 @@ public class SkillManger : MonoBehaviour {
 			}
 			else
 			{
+				skillOneIDx --;
 				uimanger.Stop(stop);
 				uimanger.StopPanelonClick(shop);
 			}
@@ -176,6 +177,7 @@ public class SkillManger : MonoBehaviour {
 			}
 			else
 			{
+				skillTwoIDx --;
 				uimanger.Stop(stop);
 				uimanger.StopPanelonClick(shop);
 			}
