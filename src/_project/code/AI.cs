@@ -826,7 +826,7 @@ public class AI : MonoBehaviour
 									break;
 								}
 								
-								Ailist[keyList[ch]].sendSoilder(Ailist[key].buildIdx,dd,((int)(Ailist[keyList[ch]].soilderNum * 0.4f)));
+								Ailist[keyList[ch]].sendSoilder(Ailist[key].buildIdx,Vector3.Distance(Ailist[key].transform.position,Ailist[keyList[ch]].transform.position),((int)(Ailist[keyList[ch]].soilderNum * 0.4f)));
 								
 								keyList.Remove(liew[ch]);
 							}

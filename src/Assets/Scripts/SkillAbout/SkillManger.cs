@@ -78,7 +78,7 @@ public class SkillManger : MonoBehaviour {
 		Confirm = true;
 	}
 	
-	void FixedUpdate(){
+	void Update(){
 
 		if (GameTime.Pause)
 			return;
