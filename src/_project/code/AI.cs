@@ -179,10 +179,8 @@ public class AI : MonoBehaviour
 					//攻击一般根据阵形要求才进行所以这个判断慎改
 					if(Type==GONGJI)
 					{
-						if(AIChubing( Ailist[key1],Ailist[key1].buildIdx, Ailist[key1].country, Ailist[key1].soilderNum ))
+						if(!AIChubing( Ailist[key1],Ailist[key1].buildIdx, Ailist[key1].country, Ailist[key1].soilderNum ))
 						{
-							AIChubing( Ailist[key1],Ailist[key1].buildIdx, Ailist[key1].country, Ailist[key1].soilderNum );
-						}else{
 							break;
 						}
 					}else if(Type==BAOHU && VictoryOrDefeat.inst().GetJianTa().Count>0)
@@ -230,10 +228,8 @@ public class AI : MonoBehaviour
 					
 					if(Type==GONGJI)
 					{
-						if(AIChubing( Ailist[liew[ch]],Ailist[liew[ch]].buildIdx, Ailist[liew[ch]].country, Ailist[liew[ch]].soilderNum ))
+						if(!AIChubing( Ailist[liew[ch]],Ailist[liew[ch]].buildIdx, Ailist[liew[ch]].country, Ailist[liew[ch]].soilderNum ))
 						{
-							AIChubing( Ailist[liew[ch]],Ailist[liew[ch]].buildIdx, Ailist[liew[ch]].country, Ailist[liew[ch]].soilderNum );
-						}else{
 							break;
 						}
 					}else if(Type==BAOHU && VictoryOrDefeat.inst().GetJianTa().Count>0)
@@ -651,11 +647,11 @@ public class AI : MonoBehaviour
 						{
 							BuildControl oo = getNearBuild(Ailist[keyList[ch]],Ailist[keyList[ch]].buildIdx, Ailist[keyList[ch]].country,Ailist[keyList[ch]].soilderNum,GONGJI);
 							float dd = Vector3.Distance(Ailist[keyList[ch]].transform.position,oo.transform.position);
-							if(i-oo.soilderNum > 1 && i-oo.soilderNum <=20 )
+							if(Ailist[keyList[ch]].soilderNum-oo.soilderNum > 1 && Ailist[keyList[ch]].soilderNum-oo.soilderNum <=20 )
 							{
-								Ailist[keyList[ch]].sendSoilder(oo.buildIdx,dd,i);
+								Ailist[keyList[ch]].sendSoilder(oo.buildIdx,dd,Ailist[keyList[ch]].soilderNum);
 								break;
-							}else if(i-oo.soilderNum>20)
+							}else if(Ailist[keyList[ch]].soilderNum-oo.soilderNum>20)
 							{
 								Ailist[keyList[ch]].sendSoilder(oo.buildIdx,dd,(oo.soilderNum+10));
 								break;
@@ -830,7 +826,7 @@ public class AI : MonoBehaviour
 									break;
 								}
 								
-								Ailist[keyList[ch]].sendSoilder(Ailist[key].buildIdx,dd,((int)(Ailist[keyList[ch]].soilderNum * 0.4f)));
+								Ailist[keyList[ch]].sendSoilder(Ailist[key].buildIdx,Vector3.Distance(Ailist[key].transform.position,Ailist[keyList[ch]].transform.position),((int)(Ailist[keyList[ch]].soilderNum * 0.4f)));
 								
 								keyList.Remove(liew[ch]);
 							}

@@ -78,7 +78,7 @@ public class SkillManger : MonoBehaviour {
 		Confirm = true;
 	}
 	
-	void FixedUpdate(){
+	void Update(){
 
 		if (GameTime.Pause)
 			return;
@@ -137,6 +137,7 @@ public class SkillManger : MonoBehaviour {
 			}
 			else
 			{
+				skillOneIDx --;
 				uimanger.Stop(stop);
 				uimanger.StopPanelonClick(shop);
 			}
@@ -176,6 +177,7 @@ public class SkillManger : MonoBehaviour {
 			}
 			else
 			{
+				skillTwoIDx --;
 				uimanger.Stop(stop);
 				uimanger.StopPanelonClick(shop);
 			}
