@@ -179,8 +179,10 @@ public class AI : MonoBehaviour
 					//攻击一般根据阵形要求才进行所以这个判断慎改
 					if(Type==GONGJI)
 					{
-						if(!AIChubing( Ailist[key1],Ailist[key1].buildIdx, Ailist[key1].country, Ailist[key1].soilderNum ))
+						if(AIChubing( Ailist[key1],Ailist[key1].buildIdx, Ailist[key1].country, Ailist[key1].soilderNum ))
 						{
+							AIChubing( Ailist[key1],Ailist[key1].buildIdx, Ailist[key1].country, Ailist[key1].soilderNum );
+						}else{
 							break;
 						}
 					}else if(Type==BAOHU && VictoryOrDefeat.inst().GetJianTa().Count>0)
@@ -228,8 +230,10 @@ public class AI : MonoBehaviour
 					
 					if(Type==GONGJI)
 					{
-						if(!AIChubing( Ailist[liew[ch]],Ailist[liew[ch]].buildIdx, Ailist[liew[ch]].country, Ailist[liew[ch]].soilderNum ))
+						if(AIChubing( Ailist[liew[ch]],Ailist[liew[ch]].buildIdx, Ailist[liew[ch]].country, Ailist[liew[ch]].soilderNum ))
 						{
+							AIChubing( Ailist[liew[ch]],Ailist[liew[ch]].buildIdx, Ailist[liew[ch]].country, Ailist[liew[ch]].soilderNum );
+						}else{
 							break;
 						}
 					}else if(Type==BAOHU && VictoryOrDefeat.inst().GetJianTa().Count>0)
