@@ -47,8 +47,6 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
-                    KaiGuan = true;
-                    SkillName = NULL;
                 }
                 break ;
             }
@@ -64,8 +62,6 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
-                    KaiGuan = true;
-                    SkillName = NULL;
                 }
                 break;
             }
@@ -81,8 +77,6 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
-                    KaiGuan = true;
-                    SkillName = NULL;
                 }
                 break;
             }
@@ -98,8 +92,6 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
-                    KaiGuan = true;
-                    SkillName = NULL;
                 }
                 break;
             }
@@ -115,8 +107,6 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
-                    KaiGuan = true;
-                    SkillName = NULL;
                 }
                 break;
             }
@@ -132,12 +122,16 @@ public class SkillManger1 : MonoBehaviour
                 if (UserOrAI != "User")
                 {
                     Skillcontrol.ShiFangSkill(SkillName, UserOrAI);
-                    KaiGuan = true;
-                    SkillName = NULL;
                 }
                 break;
             }
 
+        }
+        //电脑的技能只释放一次
+        if (UserOrAI != "User")
+        {
+            KaiGuan = true;
+            SkillName = NULL;
         }
 	}
     public void GetMousePoint() 
