@@ -53,7 +53,7 @@ public class Battle : MonoBehaviour
 				m_transform.position = movedPos;
 				Vector2 afterMove = m_transform.position;
 				Vector2 moved = afterMove - beforeMove;
-				float angle = Mathf.Atan2 (moved.y, moved.x) * 57.29578f;
+				float angle = Mathf.Atan2 (moved.y, moved.x) * Mathf.Rad2Deg;
 
 				if (m_time > m_Time)
 				{
