@@ -20,7 +20,6 @@ public class SelectTheHero : MonoBehaviour {
 		Show ();
 	}
 	private GameObject GridObj;
-	private static Dictionary<string,int> ct;
 	public void Show(){
 		foreach (string name in fr.values.Keys) {
 			GameObject info = NGUITools.AddChild(GridObj, (GameObject)Resources.Load("NguiPrefabs/SkillModule"));
