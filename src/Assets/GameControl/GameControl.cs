@@ -117,10 +117,7 @@ public class GameControl  {
    //搜索功能
    public GameObject[] GetBuild(string tag)
    {
-       GameObject[] go = GameObject.FindGameObjectsWithTag(tag);
-
-       
-       return go;
+       return GameObject.FindGameObjectsWithTag(tag);
    }
    public void GetSoiderNum()
    {

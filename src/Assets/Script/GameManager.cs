@@ -30,8 +30,8 @@ public class GameManager : MonoBehaviour
             {
                 m_list.Add(item);                                     //为演示留出回收区域
                 item.transform.position = new Vector3(
-                    (float)Random.Range(- 5, 5),
-                    (float)Random.Range( -5, 5),
+                    Random.Range(- 5, 5),
+                    Random.Range( -5, 5),
                     0
                 );
                 OutPut();

@@ -28,10 +28,10 @@ public class UpdateInput : MonoBehaviour {
 		Pauseclass.inst().SetGameOvre(false);
 		
 		GameEvent.inst().GameOver = false;
-		JianTouObj = (GameObject)Object.Instantiate((Resources.Load("JianTou/JianTou") as GameObject), new Vector3(0,0,0), Quaternion.identity);
+		JianTouObj = (GameObject)Object.Instantiate(Resources.Load("JianTou/JianTou"), new Vector3(0,0,0), Quaternion.identity);
 		JianTouSpr = JianTouObj.GetComponent<JianTouKongZhi>();
 		BuildNum.num = 0;
-		ditu = (GameObject)Object.Instantiate((Resources.Load("Prefabs/ditu/"+GkName.ditu) as GameObject), new Vector3(0, 0, 0), Quaternion.identity);
+		ditu = (GameObject)Object.Instantiate(Resources.Load("Prefabs/ditu/"+GkName.ditu), new Vector3(0, 0, 0), Quaternion.identity);
 		ShopLeveUpLoad.inst().IsLoad();//数据加载
 		BuildDataManger.inst().Init();//初始数据加载
 		ShiBingShuLiang.inst().Init();//士兵足够量
