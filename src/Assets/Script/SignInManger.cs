@@ -24,10 +24,10 @@ public class SignInManger : MonoBehaviour {
 		signinData.inst ().init ();
 		UIEventListener.Get(QueRen.gameObject).onClick = queren;
 		if (GameInfo.m_PlayerInfo.XinShouJiaocheng != 0) {
-			InitsSignIn = (string)UserInfo.GetInstance ().GetUserInfo ("InitsSignIn", "0");
+			InitsSignIn = (string)UserInfo.GetInstance ().GetUserInfo ("InitsSignIn", myType.String);
 			if (InitsSignIn == "false") {
-				SignInNowDay = (string)UserInfo.GetInstance ().GetUserInfo ("SingInDay", "0");
-				SignInDay = (int)UserInfo.GetInstance ().GetUserInfo ("Fulltime", new int ());		
+				SignInNowDay = (string)UserInfo.GetInstance ().GetUserInfo ("SingInDay", myType.String);
+				SignInDay = (int)UserInfo.GetInstance ().GetUserInfo ("Fulltime", myType.Int);		
 				dt = System.Convert.ToDateTime (SignInNowDay);
 				NowSignInDay = System.DateTime.Now.ToString ("d");
 				nowdt = System.Convert.ToDateTime (NowSignInDay);
@@ -92,11 +92,11 @@ public class SignInManger : MonoBehaviour {
 		if (GameInfo.m_PlayerInfo.XinShouJiaocheng != 0) {
 			if(InitsSignIn!= "false"){
 				XinShouJianCheng.SetGameObj1();
-				InitsSignIn = (string)UserInfo.GetInstance ().GetUserInfo ("InitsSignIn", "0");
+				InitsSignIn = (string)UserInfo.GetInstance ().GetUserInfo ("InitsSignIn", myType.String);
 				if(InitsSignIn == "false")
 				{
-					SignInNowDay = (string)UserInfo.GetInstance().GetUserInfo("SingInDay","0");
-					SignInDay =(int) UserInfo.GetInstance().GetUserInfo("Fulltime",new int());		
+					SignInNowDay = (string)UserInfo.GetInstance().GetUserInfo("SingInDay",myType.String);
+					SignInDay =(int) UserInfo.GetInstance().GetUserInfo("Fulltime",myType.Int);		
 					dt = System.Convert.ToDateTime(SignInNowDay);
 					NowSignInDay = System.DateTime.Now.ToString("d");
 					nowdt = System.Convert.ToDateTime(NowSignInDay);
