@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 public class SkillDataTxt : MonoBehaviour {
-    private static Dictionary<String, int> db;
 	// Use this for initialization
 	void Start () 
     {

@@ -18,7 +18,6 @@ public class SkillManger1 : MonoBehaviour
     private string UserOrAI = "User";
     public SkillControl Skillcontrol;
     private GameObject ButtonTrger = null;
-    private static Dictionary<string, int> dd;
 
 	// Use this for initialization
 	void Start () 

@@ -14,7 +14,6 @@ public class SkillSprite : MonoBehaviour
     //图片
     public Sprite[] Bit;
     private int ID;
-    private static Dictionary<string, int> df;
     public void GetSkillBit(string name) 
     {
         switch (name) 

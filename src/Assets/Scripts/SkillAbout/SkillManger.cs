@@ -43,8 +43,6 @@ public class SkillManger : MonoBehaviour {
 
     public GameObject animatorobj;
 
-	static Dictionary<string,int> cq = null;
-
 	// Use this for initial
 	void Start () {
 		myLoadSkill.inst ().init ();
