@@ -442,8 +442,7 @@ public class UserInfo
     /// <returns></returns>
     public object GetUserInfo(string kye, int type)
     {
-        object res = PlayerPrefs.GetInt(kye);
-        return res;
+        return PlayerPrefs.GetInt(kye);
 
 
     }
@@ -455,8 +454,7 @@ public class UserInfo
     /// <returns></returns>
     public object GetUserInfo(string kye, float type)
     {
-        object res = PlayerPrefs.GetFloat(kye);
-        return res;
+        return PlayerPrefs.GetFloat(kye);
 
     }
     /// <summary>
@@ -466,8 +464,7 @@ public class UserInfo
     /// <returns></returns>
     public object GetUserInfo(string kye, string type)
     {
-        object res = PlayerPrefs.GetString(kye);
-        return res;
+        return PlayerPrefs.GetString(kye);
 
     }
     /// <summary>

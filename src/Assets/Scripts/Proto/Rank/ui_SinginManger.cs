@@ -144,8 +144,8 @@ public class ui_SinginManger : MonoBehaviour {
 				obj[i].normalSprite = "btn_diamond_nor";
 			}
 			UILabel la = obj[i].gameObject.GetComponentInChildren<UILabel>();
-			la.text = ((UIButton)obj[i]).gameObject.name;
-			UIEventListener.Get(((UIButton)obj[i]).gameObject).onPress = ToView;
+			la.text = obj[i].gameObject.name;
+			UIEventListener.Get(obj[i].gameObject).onPress = ToView;
 		}
 
 	}
