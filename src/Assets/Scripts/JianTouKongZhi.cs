@@ -60,14 +60,14 @@ public class JianTouKongZhi : MonoBehaviour {
            Vector3 newv31 = objpos - ScreenPos;
            Vector3 v31 = new Vector3(1, 0, 0);
             //求旋转方向向量和旋转前初始向量的夹角
-            float asd1 = Vector3.Angle(newv31, v31);
+            float angle = Vector3.Angle(newv31, v31);
             // 判断y的值的正负，判断是哪个区域的角，
             if (newv31.y < 0)
             {
-                asd1 = -asd1;
+                angle = -angle;
             }
             //旋转赋值
-            transform.eulerAngles = new Vector3(0, 0, asd1);
+            transform.eulerAngles = new Vector3(0, 0, angle);
         }
        
        
@@ -82,14 +82,14 @@ public class JianTouKongZhi : MonoBehaviour {
                  Vector3 newv311 = xuanzhuan - ScreenPos;
                  Vector3 v311 = new Vector3(1, 0, 0);
                  //求旋转方向向量和旋转前初始向量的夹角
-                 float asd11 = Vector3.Angle(newv311, v311);
+                 float targetAngle = Vector3.Angle(newv311, v311);
                  // 判断y的值的正负，判断是哪个区域的角，
                  if (newv311.y < 0)
                  {
-                     asd11 = -asd11;
+                     targetAngle = -targetAngle;
                  }
                  //旋转赋值
-                 transform.eulerAngles = new Vector3(0, 0, asd11);
+                 transform.eulerAngles = new Vector3(0, 0, targetAngle);
                  objpos = targetObj.transform.position;
                  suofang = Vector3.Lerp(suofang, targetObj.transform.position, speed);
                  float scale2 = Vector3.Distance(transform.position, suofang);
