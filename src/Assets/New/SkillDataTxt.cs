@@ -17,61 +17,61 @@ public class SkillDataTxt : MonoBehaviour {
     {
         switch (name)
         {
-            case "NuHou":
+            case SkillName.NuHou:
                 {
                     LoadSkillData.inst().GetSkillInfo(name);
                     break;
                 }
-            case "XunJieZhiBing":
+            case SkillName.XunJieZhiBing:
                 {
                     LoadSkillData.inst().GetSkillInfo(name);
                     break;
                 }
-            case "JianRen":
+            case SkillName.JianRen:
                 {
                     break;
                 }
-            case "ZhenFen":
+            case SkillName.ZhenFen:
                 {
                     break;
                 }
-            case "DaDun":
+            case SkillName.DaDun:
                 {
                     break;
                 }
-            case "HuoLi":
+            case SkillName.HuoLi:
                 {
                     break;
                 }
-            case "YueJian":
+            case SkillName.YueJian:
                 {
                     break;
                 }
-            case "SaoShe":
+            case SkillName.SaoShe:
                 {
                     break;
                 }
-            case "TieBi":
+            case SkillName.TieBi:
                 {
                     break;
                 }
-            case "DunJia":
+            case SkillName.DunJia:
                 {
                     break;
                 }
-            case "GuHuo":
+            case SkillName.GuHuo:
                 {
                     break;
                 }
-            case "ShuaiRuo":
+            case SkillName.ShuaiRuo:
                 {
                     break;
                 }
-            case "LiuYan":
+            case SkillName.LiuYan:
                 {
                     break;
                 }
-            case "HuoLuan":
+            case SkillName.HuoLuan:
                 {
                     break;
                 }

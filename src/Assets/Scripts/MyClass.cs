@@ -284,7 +284,7 @@ public class PlayerMoneyData
         switch (type)
         {
 
-            case "Gold":
+            case MoneyType.Gold:
                 if (GameInfo.m_PlayerInfo.m_Gold >= num)
                 {
                     GameInfo.m_PlayerInfo.m_Gold -= num;
@@ -296,7 +296,7 @@ public class PlayerMoneyData
                 }
 
                 break;
-            case "Integral":
+            case MoneyType.Integral:
                 if (GameInfo.m_PlayerInfo.m_Integral >= num)
                 {
                     GameInfo.m_PlayerInfo.m_Integral -= num;
@@ -307,7 +307,7 @@ public class PlayerMoneyData
                     res = false;
                 }
                 break;
-            case "Tokens":
+            case MoneyType.Tokens:
                 if (GameInfo.m_PlayerInfo.m_Tokens >= num)
                 {
                     GameInfo.m_PlayerInfo.m_Tokens -= num;

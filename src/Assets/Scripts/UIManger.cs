@@ -185,7 +185,7 @@ public class UIManger : MonoBehaviour
     {
         switch (str)
         {
-            case "Pause":
+            case UnityMessageManger.PAUSE:
                 GameInfo.SavePlayerInfo();
                 if (IsStop)
                 {

@@ -107,7 +107,7 @@ public class SkillManger : MonoBehaviour {
 
 		if (skillOneID > 0) {
 			SkillOne.SkillEnd();
-			ReleaseSkill("JiaSu");
+			ReleaseSkill(SkillName.JiaSu);
 			skillOneID --;
 			if(skillOneID != 0)
 			{
@@ -130,7 +130,7 @@ public class SkillManger : MonoBehaviour {
 				go.GetComponent<UIPlaySound>().Play();
 				GameInfo.m_PlayerInfo.m_Gold -= skillOneIDx * JiFeiShu;
 				SkillOne.SkillEnd();
-				ReleaseSkill("JiaSu");
+				ReleaseSkill(SkillName.JiaSu);
 				cishu1.text = (JiFeiShu * skillOneIDx + JiFeiShu).ToString();
 			}
 			else
@@ -187,7 +187,7 @@ public class SkillManger : MonoBehaviour {
 	{
 		switch(skillname)
 		{
-			case "JiaSu":
+			case SkillName.JiaSu:
 				foreach (int k in VictoryOrDefeat.inst().bclist.Keys) 
 				{
 					if (VictoryOrDefeat.inst().getBc (k) == null) 
