@@ -13,8 +13,6 @@ public class GameFinishManger : MonoBehaviour {
 
 	public string shengli = string.Empty;
 	public string shibai=string.Empty;
-	static Dictionary<string,int> cu;
-	static Dictionary<string,int> cv;
 	void Start () {
 		string[] str;
 		str = Application.loadedLevelName.Split ("_".ToCharArray ());
