@@ -12,7 +12,7 @@ public class ToolTipButton : MonoBehaviour {
 	//Money购买
 	public void OnButtionMoney()
 	{
-        if (PlayerMoneyData.SetReduce("Money", int.Parse(prop.Money)))
+        if (PlayerMoneyData.SetReduce(MoneyType.Money, int.Parse(prop.Money)))
         {
             CloseThePurchase();
         }
@@ -24,7 +24,7 @@ public class ToolTipButton : MonoBehaviour {
 	//Tokens购买
 	public void OnButtionTokens()
 	{
-        if (PlayerMoneyData.SetReduce("Tokens", int.Parse(prop.Tokens)))
+        if (PlayerMoneyData.SetReduce(MoneyType.Tokens, int.Parse(prop.Tokens)))
         {
            
             CloseThePurchase();
@@ -38,7 +38,7 @@ public class ToolTipButton : MonoBehaviour {
     //Integral购买
     public void OnButtionIntegral()
     {
-        if (PlayerMoneyData.SetReduce("Integral", int.Parse(prop.Integral)))
+        if (PlayerMoneyData.SetReduce(MoneyType.Integral, int.Parse(prop.Integral)))
         {      
             CloseThePurchase();
         }
@@ -50,7 +50,7 @@ public class ToolTipButton : MonoBehaviour {
     //Gold购买
     public void OnButtionGold()
     {
-        if (PlayerMoneyData.SetReduce("Gold", int.Parse(prop.Gold)))
+        if (PlayerMoneyData.SetReduce(MoneyType.Gold, int.Parse(prop.Gold)))
         {
             CloseThePurchase();
         }
