@@ -130,7 +130,7 @@ public class JiNengList : MonoBehaviour {
 				//判断是否和界面表中的下标id相同技能id
 				if(int01-int02==1){
 					//返回当前技能图片的查看信息
-					List<string> infon=ShopLeveUpLoad.inst().GetField(int01.ToString()) as List<string>;
+					List<string> infon=ShopLeveUpLoad.inst().GetField(int01.ToString());
 					//判断星星是否足够
 					if(GameInfo.m_PlayerInfo.m_Star>=int.Parse(infon[3])){
 						string[] chick=infon[4].Split("_".ToCharArray());
@@ -158,7 +158,7 @@ public class JiNengList : MonoBehaviour {
 			//如果是每一排的第一个技能
 			if(IsName=="0,0,0" ||IsName=="1,0,5"||IsName=="2,0,10"||IsName=="3,0,15"){
 				//查询查看信息表，返回技能图的编号
-				List<string> infon=ShopLeveUpLoad.inst().GetField(SpritName[2]) as List<string>;
+				List<string> infon=ShopLeveUpLoad.inst().GetField(SpritName[2]);
 				//判断星星是否足够
 				if(GameInfo.m_PlayerInfo.m_Star>=int.Parse(infon[3])){
 					//能重置技能
