@@ -52,8 +52,8 @@ public class MapCenterKeeper : MonoBehaviour {
 				return;
 			}
 			//当前移动的距离
-			float deltaTime = speed * Time.deltaTime;
-			nowPosY += Math.Max(-deltaTime, Math.Min(deltaTime, newPosY - nowPosY));
+			float distance = speed * Time.deltaTime;
+			nowPosY += Math.Max(-distance, Math.Min(distance, newPosY - nowPosY));
 			//移动
 			scrollView.SetDragAmount(0.5f,nowPosY,false);
 			//如果移动到可以接受的位置就停下
