@@ -11,7 +11,6 @@ public class LoadShopData : MonoBehaviour
 
 	private FieldReader fr = new FieldReader ();
 
-	private static Dictionary<string,int> cp;//英雄
 	string lvl="1";
 	//初始化
 	public void init()
