@@ -33,8 +33,7 @@ public class LieBiaoFieldReader {
     {
         if (values.ContainsKey(ID)) 
         {
-            List<string> pp = values[ID];
-            return pp;
+            return values[ID];
         
         }
         return null;

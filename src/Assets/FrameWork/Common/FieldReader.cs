@@ -56,9 +56,7 @@ public class FieldReader
             Dictionary<string, Dictionary<string, string>> Row = values[name];
             if (Row.ContainsKey(lvl))
             {
-                Dictionary<string, string> Row2 = Row[lvl];
-                string value = Row2[v];
-                return  value;
+                return Row[lvl][v];
             }
             return null;
         }
@@ -71,9 +69,7 @@ public class FieldReader
             Dictionary<string, Dictionary<string, string>> Row = values[name];
             if (Row.ContainsKey("1"))
             {
-                Dictionary<string, string> Row2 = Row["1"];
-                string value = Row2[v];
-                return value;
+                return Row["1"][v];
             }
             return null;
 

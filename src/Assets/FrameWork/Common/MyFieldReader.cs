@@ -40,8 +40,7 @@ public class MyFieldReader
     {
         if (values.ContainsKey(ID))
         {
-            List<string> Row =values[ID];
-            return Row;
+            return values[ID];
         }
         return null;
     }

@@ -43,8 +43,7 @@ public class SaveReader {
     {
         if (values.ContainsKey(name))
         {
-            string value = values[name];
-            return value;
+            return values[name];
         }
         return null;
     }

@@ -9,8 +9,7 @@ public static class TextLoader  {
     public static string[] LoadStrArray(string path)
     {
         string str = LoadStr(path);
-        string[] row = str.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-        return row;
+        return str.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
     }
     public static Dictionary<string,string[]> LoadStrDictionary(string path)
     {
