@@ -38,10 +38,10 @@ public class SerializableObject{
 
 		MemoryStream m = new MemoryStream(byteMsg); 
 
-		object oBonus = f.Deserialize(m);
+		object obj = f.Deserialize(m);
 		
 		m.Close();
-		return oBonus as SerializableObject;
+		return obj as SerializableObject;
 	}
 
 	private sealed class AllowedTypesBinder : SerializationBinder
