@@ -42,9 +42,7 @@ public class GameControl  {
    {
 
        GreenList.Clear();
-       string str = "green";
-
-       foreach (GameObject temp in GetBuild(str))
+       foreach (GameObject temp in GetBuild("green"))
        {
 
            BuildControl bc = temp.GetComponent<BuildControl>();
@@ -56,9 +54,7 @@ public class GameControl  {
    public ArrayList GetRedList()
    {
        RedList.Clear();
-       string str = "red";
-
-       foreach (GameObject temp in GetBuild(str))
+       foreach (GameObject temp in GetBuild("red"))
        {
 
            BuildControl bc = temp.GetComponent<BuildControl>();
@@ -73,8 +69,7 @@ public class GameControl  {
    public ArrayList GetPurpleList()
    {
        PurpleList.Clear();
-       string str = "purple";
-       foreach (GameObject temp in GetBuild(str))
+       foreach (GameObject temp in GetBuild("purple"))
        {
 
            BuildControl bc = temp.GetComponent<BuildControl>();
@@ -90,8 +85,7 @@ public class GameControl  {
    public ArrayList  GetBlueList()
    {
        BlueList.Clear();
-       string str = "blue";
-       foreach (GameObject temp in GetBuild(str))
+       foreach (GameObject temp in GetBuild("blue"))
        {
 
            BuildControl bc = temp.GetComponent<BuildControl>();
@@ -103,9 +97,7 @@ public class GameControl  {
    public ArrayList GetGrayList()
    {
        GrayList.Clear();
-       string str = "gray";
-
-       foreach (GameObject temp in GetBuild(str))
+       foreach (GameObject temp in GetBuild("gray"))
        {
 
            BuildControl bc = temp.GetComponent<BuildControl>();
